@@ -1,0 +1,16 @@
+using System;
+using UnityEngine.UI;
+using UnityEngine;
+
+[Serializable]
+public class money : MonoBehaviour
+{
+
+	public virtual  void  Start (){}
+
+	public virtual  void  Update (){
+		((Text)GetComponent(typeof(Text))).text = (PlayerPrefs.GetInt("Money") + "");
+	}
+
+	public virtual  void  Main (){}
+}

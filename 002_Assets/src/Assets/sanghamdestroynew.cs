@@ -1,0 +1,47 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class textremove2 : MonoBehaviour {
+
+    public int time;
+    
+    IEnumerator Start()
+    {
+        yield return new WaitForSeconds(1);
+       
+        StartCoroutine(removee());
+
+        GetComponent<Text>().text = "Your Enemy: " + PlayerPrefs.GetString("enemy");
+
+
+    }
+
+    void Update()
+    {
+
+    }
+
+    public IEnumerator removee()
+    {
+        yield return new WaitForSeconds(2);
+
+
+        while (time > 1)
+        {
+            ((Text)(gameObject.GetComponent(typeof(Text)))).fontSize = ((Text)(gameObject.GetComponent(typeof(Text)))).fontSize - ((Text)(gameObject.GetComponent(typeof(Text)))).fontSize / time;
+            yield return new WaitForSeconds(.01f);
+            time--;
+
+        }
+
+        Destroy(gameObject);
+
+    }
+
+
+
+
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class textremove3 : MonoBehaviour {
+
+
+    public int time;
+
+    void Start()
+    {
+       
+
+        StartCoroutine(removee());
+
+        GetComponent<Text>().text = "Your Enemy left, KI will take on" ;
+
+
+    }
+
+    void Update()
+    {
+
+    }
+
+    public IEnumerator removee()
+    {
+        yield return new WaitForSeconds(2);
+
+
+        while (time > 1)
+        {
+            ((Text)(gameObject.GetComponent(typeof(Text)))).fontSize = ((Text)(gameObject.GetComponent(typeof(Text)))).fontSize - ((Text)(gameObject.GetComponent(typeof(Text)))).fontSize / time;
+            yield return new WaitForSeconds(.01f);
+            time--;
+
+        }
+
+        Destroy(gameObject);
+
+    }
+
+
+
+
+}

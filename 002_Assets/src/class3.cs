@@ -1,0 +1,7 @@
+[System.Serializable]
+public enum ConstraintAxis
+{
+    X = 0,
+    Y = 1,
+    Z = 2,
+}

@@ -1,0 +1,92 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+
+[Serializable]
+public class mainmenu : MonoBehaviour
+{
+	public Texture ausrufezeichen;
+	public bool sp;
+	public GameObject musik;
+	
+	public virtual void Start()
+	{
+		Time.timeScale = 1;
+		if ( GameObject.Find("Musik(Clone)") == null )
+		{
+			UnityEngine.Object.Instantiate(musik,new Vector3(0,0,0),Quaternion.Euler(0,0,0));
+		}
+		if ( PlayerPrefs.GetFloat("level") == 0 )
+		{
+			PlayerPrefs.SetFloat("level",1);
+			PlayerPrefs.SetInt("perks",3);
+			PlayerPrefs.SetInt("exp",0);
+		}
+		if ( (((bool)(Network.isClient) || (bool)(Network.isServer)) ? 1 : 0) != 0 )
+		{
+			MasterServer.UnregisterHost();
+			Network.Disconnect();
+		}
+		sp = false;
+	}
+	
+	public virtual void Update()
+	{
+		if ( Input.GetKeyDown(KeyCode.Escape) )
+		{
+			if ( sp )
+			{
+				sp = false;
+			}
+			else
+			{
+				Application.Quit();
+			}
+		}
+	}
+	
+	public virtual void OnGUI()
+	{
+		GUIStyle guiStyle = new GUIStyle("button");
+		guiStyle.fontSize = Convert.ToInt32(((float)(Mathf.RoundToInt((float)(30 * Screen.height) / 632))));
+		if ( (((Convert.ToBoolean((sp ? 0 : 1)) && GUI.Button(new Rect((float)(((int)(Screen.width) / 3)),(float)((Screen.height / 3.5f)),(float)(((int)(Screen.width) / 3)),(float)(((int)(Screen.height) / 7))),"Singleplayer",guiStyle)) ? 1 : 0) != 0) )
+		{
+			sp = true;
+		}
+		if ( GUI.Button(new Rect((float)(((int)(Screen.width) / 3)),(float)(((int)(Screen.height) / 2)),(float)(((int)(Screen.width) / 3)),(float)(((int)(Screen.height) / 7))),"Multiplayer",guiStyle) )
+		{
+			Application.LoadLevel("multiplayer");
+		}
+		if ( GUI.Button(new Rect((float)(((int)(Screen.width) / 3)),(float)((((int)(Screen.height) / 2) + (((Screen.height / 2) - (float)((int)(Screen.height) * 2 / 7))))),(float)(((int)(Screen.width) / 3)),(float)(((int)(Screen.height) / 7))),"Upgrades",guiStyle) )
+		{
+			Application.LoadLevel("upgrademain");
+		}
+		if ( (((Convert.ToBoolean(PlayerPrefs.GetInt("perks"))) ? 1 : 0) != 0) )
+		{
+			GUI.DrawTexture(new Rect((Screen.width / 2.05f),(Screen.height / 1.25f),(float)(((int)(Screen.width) / 30)),(float)(((int)(Screen.width) / 30))),ausrufezeichen,ScaleMode.ScaleToFit,true);
+		}
+		if ( sp )
+		{
+			if ( GUI.Button(new Rect((float)(((int)(Screen.width) / 3)),(float)((Screen.height / 3.5f)),(float)(((int)(Screen.width) / 9)),(float)(((int)(Screen.height) / 7))),"easy",guiStyle) )
+			{
+				PlayerPrefs.SetInt("difficulty",0);
+				Application.LoadLevel("basegameoffline");
+			}
+			if ( GUI.Button(new Rect((float)((((int)(Screen.width) / 3) + ((int)(Screen.width) / 9))),(float)((Screen.height / 3.5f)),(float)(((int)(Screen.width) / 9)),(float)(((int)(Screen.height) / 7))),"medium",guiStyle) )
+			{
+				PlayerPrefs.SetInt("difficulty",5);
+				Application.LoadLevel("basegameoffline");
+			}
+			if ( GUI.Button(new Rect((float)((((int)(Screen.width) / 3) + ((int)(Screen.width) * 2 / 9))),(float)((Screen.height / 3.5f)),(float)(((int)(Screen.width) / 9)),(float)(((int)(Screen.height) / 7))),"hard",guiStyle) )
+			{
+				PlayerPrefs.SetInt("difficulty",12);
+				Application.LoadLevel("basegameoffline");
+			}
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
