@@ -26,10 +26,21 @@ public static class Program
 /// <summary>The devices of one run (A, and B once used) and the commands that play them.</summary>
 public sealed class Player
 {
-    public readonly Dictionary<string, Device> Devices = new Dictionary<string, Device> { ["A"] = Scenes.NewDevice(1) };
+    public readonly Dictionary<string, Device> Devices = new Dictionary<string, Device>();
 
-    public Device this[string name] =>
-        Devices.TryGetValue(name, out var d) ? d : Devices[name] = Scenes.NewDevice(Devices.Count + 1);
+    public Player() { _ = this["A"]; }
+
+    /// <summary>The device of that name, made at its first use at the main menu, which it draws once.</summary>
+    public Device this[string name]
+    {
+        get
+        {
+            if (Devices.TryGetValue(name, out var device)) return device;
+            device = Devices[name] = Scenes.NewDevice(Devices.Count + 1);
+            device.Frame();
+            return device;
+        }
+    }
 
     /// <summary>Runs one command line; returns what it prints.</summary>
     public string Command(string line)
