@@ -30,7 +30,8 @@ public class onlineingame : MonoBehaviour {
 
 	void OnPlayerDisconnected()
 	{	if(Time.timeScale!=0.001f)
-		{Instantiate (heleft, new Vector3 (Screen.width*0.5f, Screen.height*0.82f, 0), Quaternion.Euler(0,0,0));}
+		{Instantiate (heleft, new Vector3 (Screen.width*0.5f, Screen.height*0.82f, 0), Quaternion.Euler(0,0,0));
+		GameObject.Find("Main Camera").GetComponent<cameraa>().enabled=false; GameObject.Find("Main Camera").GetComponent<cameraoffline>().enabled=true;}
 		PlayerPrefs.SetInt ("enemyleft", 1);      
 		
 		Network.Disconnect();
@@ -39,7 +40,8 @@ public class onlineingame : MonoBehaviour {
 	}
 	void OnDisconnectedFromServer()
 	{if(Time.timeScale!=0.001f)
-		{Instantiate (heleft, new Vector3 (602f, 556, 0), Quaternion.Euler(0,0,0));}
+		{Instantiate (heleft, new Vector3 (602f, 556, 0), Quaternion.Euler(0,0,0));
+		GameObject.Find("Main Camera").GetComponent<cameraa>().enabled=false; GameObject.Find("Main Camera").GetComponent<cameraoffline>().enabled=true;}
 		PlayerPrefs.SetInt ("enemyleft", 1);      
 		
 	}
