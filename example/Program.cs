@@ -71,11 +71,13 @@ public sealed class Player
                 Frames(1);
                 return "";
             case "swipe":
-                var x = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(float.Parse).ToArray();
-                Swipe(device, x[0], x[1]);
+                var x = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                if (x.Length != 2 || !float.TryParse(x[0], out var x1) || !float.TryParse(x[1], out var x2)) return "swipe takes X1 X2";
+                Swipe(device, x1, x2);
                 return "";
             case "wait":
-                Frames((int)Math.Round(float.Parse(rest) * 40));
+                if (!float.TryParse(rest, out var seconds)) return "wait takes SECONDS";
+                Frames((int)Math.Round(seconds * 40));
                 return "";
             case "look": return Look(name, device);
             case "prefs":

@@ -70,6 +70,14 @@ public class BattleTests : Battle
     }
 
     [Fact]
+    public void BackToMenuAfterTheEnd()
+    {
+        Hit("rechtsbasis", 38);
+        Run("wait 0.05", "click Back To Menu");
+        Assert.Equal("mainmenu", A.loadedLevelName);
+    }
+
+    [Fact]
     public void GiveUpAsksFirst()
     {
         Run("key Escape", "wait 0.05");
@@ -177,6 +185,23 @@ public class UnitTests : Battle
             before = sheep.hp;
         }
         Assert.Equal(1, drops);
+    }
+
+    [Fact]
+    public void StonesFlyingPastTheEdgeHitTheBase()
+    {
+        Set(A, "frankiedamage", 15);
+        Set(A, "frankiehealth", 15);
+        Run("click Frankie", "click Momo");
+        var target = Base("rechtsbasis");
+        int before = 0;
+        for (int i = 0; i < 1200 && !A.SceneObjects.Any(o => o.name == "soundfuerstein(Clone)" && o.transform.position.x > 9.8f); i++)
+        {
+            before = target.damagee;
+            Run("wait 0.025");
+        }
+        Assert.Null(Find(A, "stone(Clone)"));
+        Assert.Equal(before + 1, target.damagee);
     }
 
     [Fact]

@@ -23,7 +23,7 @@ public abstract class Play : IDisposable
         foreach (var line in lines)
         {
             var output = player.Command(line);
-            Assert.False(output.StartsWith("no "), line + ": " + output);
+            Assert.True(output == "", line + ": " + output);
         }
     }
 

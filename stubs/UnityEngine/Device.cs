@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public sealed class Device
     {
-        public const float FrameTime = 1f / 40;
+        const float FrameTime = 1f / 40;
         public static Device Current { get; private set; }
 
         internal readonly List<GameObject> objects = new List<GameObject>();
@@ -37,6 +37,7 @@ namespace UnityEngine
         internal Vector2? clickNow;
 
         internal NetworkState net = new NetworkState();
+        internal HashSet<(BoxCollider, BoxCollider)> touching = new HashSet<(BoxCollider, BoxCollider)>();
         internal Action onNextFrame;
 
         public string loadedLevelName { get; private set; }

@@ -32,8 +32,6 @@ namespace UnityEngine
     static class Physics
     {
         const float Gravity = 9.81f;
-        static readonly Dictionary<Device, HashSet<(BoxCollider, BoxCollider)>> touching = new Dictionary<Device, HashSet<(BoxCollider, BoxCollider)>>();
-
         internal static void Step(Device device)
         {
             foreach (var body in device.objects.Where(o => !o.destroyed).Select(o => o.GetComponent<Rigidbody>()).Where(b => b != null && !b.isKinematic))
@@ -42,7 +40,7 @@ namespace UnityEngine
                 body.transform.position += body.velocity * device.deltaTime;
             }
             var boxes = device.objects.Where(o => !o.destroyed).SelectMany(o => o.components.OfType<BoxCollider>()).Where(c => !c.isTrigger).ToList();
-            if (!touching.TryGetValue(device, out var before)) before = new HashSet<(BoxCollider, BoxCollider)>();
+            var before = device.touching;
             var now = new HashSet<(BoxCollider, BoxCollider)>();
             var enter = new List<(BoxCollider, BoxCollider)>();
             for (int i = 0; i < boxes.Count; i++)
@@ -53,7 +51,7 @@ namespace UnityEngine
                     now.Add(pair);
                     if (!before.Contains(pair)) enter.Add(pair);
                 }
-            touching[device] = now;
+            device.touching = now;
             foreach (var (a, b) in enter)
             {
                 if (a.destroyed || b.destroyed) continue;
@@ -103,10 +101,10 @@ namespace UnityEngine
     public sealed class Animation : Component
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-        public string Playing { get; private set; }
+        string playing;
         public AnimationState this[string clip] => states.TryGetValue(clip, out var s) ? s : states[clip] = new AnimationState();
-        public void Play(string clip) => Playing = clip;
-        public void Play(string clip, PlayMode mode) => Playing = clip;
+        public void Play(string clip) => playing = clip;
+        public void Play(string clip, PlayMode mode) => playing = clip;
     }
 
     public sealed class AnimationState
