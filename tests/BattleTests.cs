@@ -31,7 +31,7 @@ public class BattleTests : Battle
         Run("wait 1");
         var frankie = Unit("Frankie", left: true).GetComponent<frankie>();
         Assert.Equal((15, 70), (frankie.punchdamage, frankie.hp));
-        Assert.Empty(A.SceneObjects.Where(o => o.tag == "stats"));
+        Assert.DoesNotContain(A.SceneObjects, o => o.tag == "stats");
         Assert.Equal("offline", Find(A, "enemyname").GetComponent<Text>().text);
     }
 
