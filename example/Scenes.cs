@@ -128,8 +128,6 @@ public static class Scenes
         online.With<onlinefriedn>(o => o.load = Loading());
     }
 
-    static readonly string[] Sounds = { "punch1", "punch2", "punch3", "punch4", "die", "geld1", "geld2" };
-
     /// <summary>A unit prefab: tag Animal, a Rigidbody without gravity, a collider about one unit wide, and its health bars.</summary>
     static GameObject Unit<T>(string name, GameObject bam, GameObject givemoney, Action<T> set = null) where T : MonoBehaviour, new()
     {
@@ -145,10 +143,12 @@ public static class Scenes
         var max = Bar("maxhealthbar", 71);
         max.transform.parent = unit.transform;
         var script = unit.With<T>(set);
-        foreach (var (field, value) in new (string, object)[] { ("healthbar", bar), ("maxhealthbar", max), ("bam", bam), ("givemoney", givemoney) })
+        foreach (var (field, value) in new (string, object)[]
+        {
+            ("healthbar", bar), ("maxhealthbar", max), ("bam", bam), ("givemoney", givemoney), ("punch1", new AudioClip("punch1")), ("punch2", new AudioClip("punch2")),
+            ("punch3", new AudioClip("punch3")), ("punch4", new AudioClip("punch4")), ("diee", new AudioClip("die")), ("geldsound1", new AudioClip("geld1")), ("geldsound2", new AudioClip("geld2")),
+        })
             typeof(T).GetField(field).SetValue(script, value);
-        for (int i = 0; i < Sounds.Length; i++)
-            typeof(T).GetField(new[] { "punch1", "punch2", "punch3", "punch4", "diee", "geldsound1", "geldsound2" }[i]).SetValue(script, new AudioClip(Sounds[i]));
         return unit;
     }
 

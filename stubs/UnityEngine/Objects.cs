@@ -76,9 +76,11 @@ namespace UnityEngine
             }
             foreach (var original in source.Hierarchy())
                 if (original != source)
-                    ((Transform)map[original.transform]).parentTransform = (Transform)map[original.transform.parent];
-            foreach (var pair in map.ToList())
-                if (pair.Value is Transform t && t.parentTransform != null) t.parentTransform.children.Add(t);
+                {
+                    var t = (Transform)map[original.transform];
+                    t.parentTransform = (Transform)map[original.transform.parent];
+                    t.parentTransform.children.Add(t);
+                }
             foreach (var clone in map.Values.OfType<Component>().Where(x => !(x is Transform)))
                 clone.Remap(map);
             copies[0].name = source.name + "(Clone)";
