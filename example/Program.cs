@@ -87,11 +87,17 @@ public sealed class Player
         }
     }
 
-    /// <summary>Runs every device for that many frames (40 a second).</summary>
+    /// <summary>Runs every device for that many frames (40 a second); a device that loads a level in the last one
+    /// runs one more, in which its new scene starts and draws.</summary>
     public void Frames(int count)
     {
         for (int i = 0; i < count; i++)
-            foreach (var d in Devices.Values.ToList()) d.Frame();
+            foreach (var d in Devices.Values.ToList())
+            {
+                var loads = d.Loads;
+                d.Frame();
+                if (i == count - 1 && d.Loads != loads) d.Frame();
+            }
     }
 
     /// <summary>Clicks the button showing the label on the last frame, then runs a frame.</summary>

@@ -36,7 +36,7 @@ public class MainMenuTests : Play
     [Fact]
     public void MusicIsMadeOnceAndKeptAcrossScenes()
     {
-        Run("click Upgrades", "wait 0.1", "click Back", "wait 0.1");
+        Run("click Upgrades", "click Back", "wait 0.1");
         Assert.Equal("mainmenu", A.loadedLevelName);
         Assert.Single(All(A, "Musik(Clone)"));
     }

@@ -42,6 +42,8 @@ namespace UnityEngine
 
         public string loadedLevelName { get; private set; }
         public int loadedLevel { get; private set; }
+        /// <summary>How many levels this device has loaded.</summary>
+        public int Loads { get; private set; }
         public bool Quit { get; internal set; }
         public int ScreenWidth = 1200, ScreenHeight = 675;
         /// <summary>What was drawn by the last frame's OnGUI pass.</summary>
@@ -94,6 +96,7 @@ namespace UnityEngine
             objects.RemoveAll(o => o.destroyed);
             prefabs.Clear();
             loadedLevelName = name;
+            Loads++;
             loadedLevel = Array.IndexOf(levels, name);
             buildScene(name);
         }
