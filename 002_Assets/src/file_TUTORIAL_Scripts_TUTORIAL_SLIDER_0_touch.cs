@@ -149,6 +149,7 @@ public class touch : MonoBehaviour
     {
         float help = Input.GetTouch(0).position.x;
         yield return new WaitForSeconds(0.01f);
+        if (Input.touchCount > 0)
         if (help > Input.GetTouch(0).position.x)
             {
             if (help - 8 < Input.GetTouch(0).position.x)

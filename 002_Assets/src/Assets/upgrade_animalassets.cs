@@ -65,7 +65,7 @@ public class upgradeanimal : MonoBehaviour
 
             }
 
-           
+            yield return null;
 
 
 

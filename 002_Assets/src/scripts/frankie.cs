@@ -657,7 +657,7 @@ public class frankie : MonoBehaviour
 		GetComponent<Animation>().Play("Frankie_Death1", PlayMode.StopAll);
 		yield return new WaitForSeconds( GetComponent<Animation>()[ "Frankie_Death1" ].length / 1.5f - 0.05f );
 		
-		if ( ( isserverposition() && Network.isClient ) || ( this == null && Network.isServer ) || ( ! isserverposition() && Application.loadedLevel == 2 ) )
+		if ( ( isserverposition() && Network.isClient ) || ( ! isserverposition() && Network.isServer ) || ( ! isserverposition() && Application.loadedLevel == 2 ) )
 		{
 			UnityEngine.Object.Instantiate( givemoney, new Vector3( 0.34f * Screen.width, 0.61f * Screen.height,  0 ), Quaternion.Euler( 0, 0, 0 ) );
 			GetComponent<AudioSource>().PlayOneShot( geldsound );
