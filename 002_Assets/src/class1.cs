@@ -297,7 +297,7 @@ public class upgrademain : UnityEngine.MonoBehaviour
     }
     public System.Collections.IEnumerator changehealth(int ziel)
     {
-        if (Mathf.RoundToInt(health.GetComponent<GUITexture>().pixelInset.width / 2) != Mathf.RoundToInt(ziel / 2))
+        if (Mathf.Abs(health.GetComponent<GUITexture>().pixelInset.width - ziel) > 2)
         {
             if (health.GetComponent<GUITexture>().pixelInset.width > ziel)
             {
@@ -320,7 +320,7 @@ public class upgrademain : UnityEngine.MonoBehaviour
     }
     public System.Collections.IEnumerator changemaxhealth(int ziel)
     {
-        if (Mathf.RoundToInt(healthmax.GetComponent<GUITexture>().pixelInset.width / 2) != Mathf.RoundToInt(ziel / 2))
+        if (Mathf.Abs(healthmax.GetComponent<GUITexture>().pixelInset.width - ziel) > 2)
         {
             if (healthmax.GetComponent<GUITexture>().pixelInset.width > ziel)
             {
@@ -343,7 +343,7 @@ public class upgrademain : UnityEngine.MonoBehaviour
     }
     public System.Collections.IEnumerator changedamage(int ziel)
     {
-        if (Mathf.RoundToInt(punchdamage.GetComponent<GUITexture>().pixelInset.width / 2) != Mathf.RoundToInt(ziel / 2))
+        if (Mathf.Abs(punchdamage.GetComponent<GUITexture>().pixelInset.width - ziel) > 2)
         {
             if (punchdamage.GetComponent<GUITexture>().pixelInset.width > ziel)
             {
@@ -366,7 +366,7 @@ public class upgrademain : UnityEngine.MonoBehaviour
     }
     public System.Collections.IEnumerator changemaxdamage(int ziel)
     {
-        if (Mathf.RoundToInt(punchdamagemax.GetComponent<GUITexture>().pixelInset.width / 2) != Mathf.RoundToInt(ziel / 2))
+        if (Mathf.Abs(punchdamagemax.GetComponent<GUITexture>().pixelInset.width - ziel) > 2)
         {
             if (punchdamagemax.GetComponent<GUITexture>().pixelInset.width > ziel)
             {

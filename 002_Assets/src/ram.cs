@@ -228,14 +228,14 @@ public class ram : MonoBehaviour
 		
 		if (this.transform.position.x >= 9 && this.transform.eulerAngles.y > 180)
 		{
-			if (status != "fight")
+			if (status != "fight" && status != "die")
 			{
 				status = "basehit";
 			}
 		}
 		else if (this.transform.position.x <= -9 && this.transform.eulerAngles.y < 180)
 		{
-			if (status != "fight")
+			if (status != "fight" && status != "die")
 			{
 				status = "basehit";
 			}

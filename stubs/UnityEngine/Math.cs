@@ -81,5 +81,6 @@ namespace UnityEngine
     {
         public static int RoundToInt(float f) => (int)Math.Round(f);
         public static float Round(float f) => (float)Math.Round(f);
+        public static float Abs(float f) => Math.Abs(f);
     }
 }

@@ -223,10 +223,10 @@ public class momo : MonoBehaviour
     }
     if ((double) this.transform.position.x >= 9.0 && (double) this.transform.eulerAngles.y > 180.0)
     {
-      if (this.status != "fight")
+      if (this.status != "fight" && this.status != "die")
         this.status = "basehit";
     }
-    else if ((double) this.transform.position.x <= -9.0 && (double) this.transform.eulerAngles.y < 180.0 && this.status != "fight")
+    else if ((double) this.transform.position.x <= -9.0 && (double) this.transform.eulerAngles.y < 180.0 && this.status != "fight" && this.status != "die")
       this.status = "basehit";
   }
 

@@ -441,7 +441,7 @@ public class cameraoffline : MonoBehaviour
 			PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 35);
 			Instantiate(payR, new Vector3(0.1f * (float)Screen.width, 0.81f * (float)Screen.height, 0f), Quaternion.Euler(0f, 0f, 0f));
 			spawn = 1;
-			StartCoroutine(wait((long)seconds));
+			StartCoroutine(wait(seconds));
 			int num4 = UnityEngine.Random.Range(0, 2);
 			if (num4 == 0)
 			{
@@ -553,7 +553,7 @@ public class cameraoffline : MonoBehaviour
 		}
 	}
 
-	public IEnumerator wait(long l)
+	public IEnumerator wait(float l)
 	{
 		yield return new WaitForSeconds(l);
 		spawn = 0;

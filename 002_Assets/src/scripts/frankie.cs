@@ -240,7 +240,7 @@ public class frankie : MonoBehaviour
 		{
 			if ( transform.eulerAngles.y > 180 )
 			{
-				if ( status != "fight" )
+				if ( status != "fight" && status != "die" )
 				{
 					status = "basehit";
 				}
@@ -250,7 +250,7 @@ public class frankie : MonoBehaviour
 		{
 			if ( transform.eulerAngles.y < 180 )
 			{
-				if ( status != "fight" )
+				if ( status != "fight" && status != "die" )
 				{
 					status = "basehit";
 				}

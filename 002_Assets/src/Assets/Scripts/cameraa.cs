@@ -199,7 +199,7 @@ public class cameraa : MonoBehaviour
         {
             GUI.color = Color.black;
         }
-        if ((GUI.Button(new Rect(Screen.width / 30 + Screen.width * 3 / 5.1f, Screen.height * 99 / 100 - Screen.width / 8, Screen.width / 7, Screen.width / 9), R) && PlayerPrefs.GetInt("Money") >= 35) && (giveup == false))
+        if ((GUI.Button(new Rect(Screen.width / 30 + Screen.width * 3 / 5.1f, Screen.height * 99 / 100 - Screen.width / 8, Screen.width / 7, Screen.width / 9), R) && PlayerPrefs.GetInt("Money") >= 35) && (giveup == false) && (spawn == 0))
             {
                 if (spawn == 0)
                 {
@@ -270,7 +270,7 @@ public class cameraa : MonoBehaviour
         {
             GUI.color = Color.black;
         }
-        if (GUI.Button(new Rect(Screen.width / 30 + Screen.width * 4 / 5.1f, Screen.width / 18, Screen.width / 7, Screen.width / 9), B) && PlayerPrefs.GetInt("Money") >= 35)
+        if (GUI.Button(new Rect(Screen.width / 30 + Screen.width * 4 / 5.1f, Screen.width / 18, Screen.width / 7, Screen.width / 9), B) && PlayerPrefs.GetInt("Money") >= 35 && (giveup == false))
             {
                 if (Network.isServer)
                 {

@@ -243,7 +243,7 @@ public class sheep : MonoBehaviour {
 	{
 	if(transform.eulerAngles.y>180)
 	{
-	if(status!="fight")
+	if(status!="fight"&&status!="die")
 	{
 	status="basehit";
 	}
@@ -253,7 +253,7 @@ public class sheep : MonoBehaviour {
 	{
 	if(transform.eulerAngles.y<180)
 	{
-	if(status!="fight")
+	if(status!="fight"&&status!="die")
 	{
 	status="basehit";
 	}
