@@ -45,6 +45,7 @@ public class OnlineTests : Play
         Meet(levelA: 4);
         Assert.Equal(("multiplayer", "multiplayer"), (A.loadedLevelName, B.loadedLevelName));
         Assert.True(Server(A));
+        Assert.True(Server(B));
     }
 
     [Fact]

@@ -70,7 +70,7 @@ public class online : MonoBehaviour
 			if (hostList.Length > 0)
 			if(hostList[hostList.Length-1].connectedPlayers==1)
 			{
-
+				bool joined = false;
 				for (int i = 0; i < hostList.Length; i++)
 				{	string enemylevell = hostList[i].gameName.Substring(0,2);
 				Debug.Log (enemylevell);
@@ -80,10 +80,13 @@ public class online : MonoBehaviour
 						{ 
 
 							JoinServer(hostList[i]);
+							joined = true;
 							PlayerPrefs.SetString("enemy",hostList[i].gameName.Substring(2,hostList[i].gameName.Length-2));
 							i=hostList.Length;
 							break;}
 				}
+				if (!joined)
+				 StartServer ();
 			}
 			else
 			 StartServer ();
