@@ -4,20 +4,22 @@ public class onlineingame : MonoBehaviour {
 	
 	public GameObject heleft;
 
-	string nname=PlayerPrefs.GetString("name");
+	string nname;
 
 
-	int e = PlayerPrefs.GetInt("ramdamage");
-	int f = PlayerPrefs.GetInt("ramhealth");
-	int a = PlayerPrefs.GetInt("frankiedamage");
-	int b = PlayerPrefs.GetInt("frankiehealth");
-	int c = PlayerPrefs.GetInt("momodamage");
-	int d = PlayerPrefs.GetInt("momohealth");
-	int g = PlayerPrefs.GetInt("sheepdamage");
-	int h = PlayerPrefs.GetInt("sheephealth");
+	int e;
+	int f;
+	int a;
+	int b;
+	int c;
+	int d;
+	int g;
+	int h;
 
 	void Start ()
 	{
+		nname=PlayerPrefs.GetString("name");
+		e=PlayerPrefs.GetInt("ramdamage"); f=PlayerPrefs.GetInt("ramhealth"); a=PlayerPrefs.GetInt("frankiedamage"); b=PlayerPrefs.GetInt("frankiehealth"); c=PlayerPrefs.GetInt("momodamage"); d=PlayerPrefs.GetInt("momohealth"); g=PlayerPrefs.GetInt("sheepdamage"); h=PlayerPrefs.GetInt("sheephealth");
 		 GetComponent<NetworkView>().RPC("senddname", RPCMode.Others, PlayerPrefs.GetString("name"),PlayerPrefs.GetInt("frankiedamage"),PlayerPrefs.GetInt("frankiehealth"),PlayerPrefs.GetInt("momodamage"),PlayerPrefs.GetInt("momohealth") ,PlayerPrefs.GetInt("ramdamage"),PlayerPrefs.GetInt("ramhealth"),PlayerPrefs.GetInt("sheepdamage"),PlayerPrefs.GetInt("sheephealth"));
 	 PlayerPrefs.SetInt("enemymoney",50);
 		

@@ -86,7 +86,7 @@ public class onlinefriedn : MonoBehaviour {
 
 	IEnumerator Join()
 	{Instantiate (load, new Vector3 (0.5f, 0.48f, 0), Quaternion.Euler (0, 0, 0));
-		while ((!Network.isClient || !Network.isServer) && PlayerPrefs.GetInt("searching")==1)
+		while ((!Network.isClient && !Network.isServer) && PlayerPrefs.GetInt("searching")==1)
 		{   RefreshHostList();
 			while (hostList == null)
 			yield return new WaitForSeconds(0.001f);
