@@ -71,8 +71,8 @@ public class momo : MonoBehaviour
 
   public virtual void Start()
   {
-    int num = Random.Range(0, 2);
-    if (num == 0)
+    int zufall = Random.Range(0, 2);
+    if (zufall == 0)
       this.geldsound = this.geldsound1;
     else
       this.geldsound = this.geldsound2;
@@ -85,7 +85,7 @@ public class momo : MonoBehaviour
       this.hp = (int) (20 + stats.transform.eulerAngles.y * 40 / 15);
       Object.Destroy(stats);
     }
-    else if (Network.isServer && this.transform.position.x < 0.0 || Network.isClient && this.transform.position.x > 0.0)
+    else if (Network.isServer && this.transform.position.x < 0 || Network.isClient && this.transform.position.x > 0)
     {
       this.punchdamage = (int) ((15 + PlayerPrefs.GetInt("momodamage") * 30 / 15 / 2) / 1.7f);
       this.throwdamage = (int) ((15 + PlayerPrefs.GetInt("momodamage") * 30 / 15) / 1.7f);
@@ -119,31 +119,29 @@ public class momo : MonoBehaviour
     }
     else if (Application.loadedLevel == 1)
     {
-      if (this.isserverposition() && (double) GameObject.Find("Main Camera").transform.position.z > 0.0 || !this.isserverposition() && (double) GameObject.Find("Main Camera").transform.position.z < 0.0)
+      if (this.isserverposition() && GameObject.Find("Main Camera").transform.position.z > 0 || !this.isserverposition() && GameObject.Find("Main Camera").transform.position.z < 0)
       {
         Object.Destroy(this.healthbar);
         Object.Destroy(this.maxhealthbar);
       }
     }
-    if (this.isserverposition() || (double) GameObject.Find("Main Camera").transform.position.z <= 0.0)
+    if (this.isserverposition() || GameObject.Find("Main Camera").transform.position.z <= 0)
       return;
-    float num1 = this.healthbar.transform.position.z * -1f;
     Vector3 position = this.healthbar.transform.position;
-    position.z = num1;
+    position.z = this.healthbar.transform.position.z * -1f;
     this.healthbar.transform.position = position;
   }
 
   public virtual void Update()
   {
-    bool flag = true;
-    if ((Object) GameObject.Find("Rat(Clone)") != (Object) null && Math.Round((double) this.GetClosestObject("Player").transform.position.x) == Math.Round((double) this.transform.position.x))
+    if (GameObject.Find("Rat(Clone)") != null && Math.Round(this.GetClosestObject("Player").transform.position.x) == Math.Round(this.transform.position.x))
     {
-      if ((Object) this.aktuelleratte != (Object) this.GetClosestObject("Player"))
+      if (this.aktuelleratte != this.GetClosestObject("Player"))
       {
         this.aktuelleratte = this.GetClosestObject("Player");
         this.ratimmun = false;
       }
-      if ((double) this.transform.eulerAngles.y < 180.0 && (double) this.GetClosestObject("Player").transform.eulerAngles.y > 180.0)
+      if (this.transform.eulerAngles.y < 180 && this.GetClosestObject("Player").transform.eulerAngles.y > 180)
       {
         if (!this.ratimmun)
         {
@@ -151,7 +149,7 @@ public class momo : MonoBehaviour
           this.ratdamage();
         }
       }
-      else if ((double) this.transform.eulerAngles.y > 180.0 && (double) this.GetClosestObject("Player").transform.eulerAngles.y < 180.0 && !this.ratimmun)
+      else if (this.transform.eulerAngles.y > 180 && this.GetClosestObject("Player").transform.eulerAngles.y < 180 && !this.ratimmun)
       {
         this.ratimmun = true;
         this.ratdamage();
@@ -195,38 +193,38 @@ public class momo : MonoBehaviour
       this.immun = 1;
       this.StartCoroutine_Auto(this.hitbasis());
     }
-    if ((Object) this.vor != (Object) null)
+    if (this.vor != null)
     {
       if (this.hp > 0)
       {
         string name = this.vor.name;
         if (name == "Ram(Clone)")
         {
-          if (((ram) this.vor.gameObject.GetComponent(typeof (ram))).dead == flag)
+          if (this.vor.gameObject.GetComponent<ram>().dead)
             this.status = "idle";
         }
         else if (name == "Frankie(Clone)")
         {
-          if (((frankie) this.vor.gameObject.GetComponent(typeof (frankie))).dead == flag)
+          if (this.vor.gameObject.GetComponent<frankie>().dead)
             this.status = "idle";
         }
         else if (name == "Momo(Clone)")
         {
-          if (((momo) this.vor.gameObject.GetComponent(typeof (momo))).dead == flag)
+          if (this.vor.gameObject.GetComponent<momo>().dead)
             this.status = "idle";
         }
-        else if (name == "Sheep(Clone)" && ((sheep) this.vor.gameObject.GetComponent(typeof (sheep))).dead == flag)
+        else if (name == "Sheep(Clone)" && this.vor.gameObject.GetComponent<sheep>().dead)
           this.status = "idle";
       }
       else
         this.status = "die";
     }
-    if ((double) this.transform.position.x >= 9.0 && (double) this.transform.eulerAngles.y > 180.0)
+    if (this.transform.position.x >= 9 && this.transform.eulerAngles.y > 180)
     {
       if (this.status != "fight" && this.status != "die")
         this.status = "basehit";
     }
-    else if ((double) this.transform.position.x <= -9.0 && (double) this.transform.eulerAngles.y < 180.0 && this.status != "fight" && this.status != "die")
+    else if (this.transform.position.x <= -9 && this.transform.eulerAngles.y < 180 && this.status != "fight" && this.status != "die")
       this.status = "basehit";
   }
 
@@ -234,67 +232,67 @@ public class momo : MonoBehaviour
   {
     if (collision.gameObject.tag == "stone")
       return;
-    if ((Object) this.vor == (Object) null)
+    if (this.vor == null)
     {
-      if ((double) this.transform.eulerAngles.y > 180.0)
+      if (this.transform.eulerAngles.y > 180)
       {
-        if ((double) this.transform.position.x < (double) collision.transform.position.x)
+        if (this.transform.position.x < collision.transform.position.x)
           this.vor = collision.gameObject;
         else
           this.hinter = collision.gameObject;
       }
-      else if ((double) this.transform.eulerAngles.y < 180.0)
+      else if (this.transform.eulerAngles.y < 180)
       {
-        if ((double) this.transform.position.x > (double) collision.transform.position.x)
+        if (this.transform.position.x > collision.transform.position.x)
           this.vor = collision.gameObject;
         else
           this.hinter = collision.gameObject;
       }
     }
-    if ((double) collision.transform.eulerAngles.y < 180.0 && (double) this.transform.eulerAngles.y < 180.0 || (double) collision.transform.eulerAngles.y > 180.0 && (double) this.transform.eulerAngles.y > 180.0)
+    if (collision.transform.eulerAngles.y < 180 && this.transform.eulerAngles.y < 180 || collision.transform.eulerAngles.y > 180 && this.transform.eulerAngles.y > 180)
     {
       if (this.status != "fight" && this.status != "basehit")
       {
-        if ((double) this.transform.eulerAngles.y > 180.0)
+        if (this.transform.eulerAngles.y > 180)
         {
-          if ((double) this.transform.position.x < (double) collision.transform.position.x && this.hp > 0)
+          if (this.transform.position.x < collision.transform.position.x && this.hp > 0)
             this.status = "idle";
         }
-        else if ((double) this.transform.eulerAngles.y < 180.0 && (double) this.transform.position.x > (double) collision.transform.position.x && this.hp > 0)
+        else if (this.transform.eulerAngles.y < 180 && this.transform.position.x > collision.transform.position.x && this.hp > 0)
           this.status = "idle";
       }
     }
-    else if ((Object) this.vor != (Object) null)
+    else if (this.vor != null)
     {
       string name = this.vor.name;
       if (name == "Ram(Clone)")
       {
-        if (((ram) this.vor.GetComponent(typeof (ram))).hp > 0)
+        if (this.vor.GetComponent<ram>().hp > 0)
           this.status = "fight";
       }
       else if (name == "Sheep(Clone)")
       {
-        if (((sheep) this.vor.GetComponent(typeof (sheep))).hp > 0)
+        if (this.vor.GetComponent<sheep>().hp > 0)
           this.status = "fight";
       }
       else if (name == "Momo(Clone)")
       {
-        if (((momo) this.vor.GetComponent(typeof (momo))).hp > 0)
+        if (this.vor.GetComponent<momo>().hp > 0)
           this.status = "fight";
       }
-      else if (name == "Frankie(Clone)" && ((frankie) this.vor.GetComponent(typeof (frankie))).hp > 0)
+      else if (name == "Frankie(Clone)" && this.vor.GetComponent<frankie>().hp > 0)
         this.status = "fight";
     }
-    if ((double) this.transform.eulerAngles.y < 180.0)
+    if (this.transform.eulerAngles.y < 180)
     {
       Vector3 eulerAngles = this.transform.eulerAngles;
-      eulerAngles.y = (float) 90;
+      eulerAngles.y = 90;
       this.transform.eulerAngles = eulerAngles;
     }
-    if ((double) this.transform.eulerAngles.y > 180.0)
+    if (this.transform.eulerAngles.y > 180)
     {
       Vector3 eulerAngles = this.transform.eulerAngles;
-      eulerAngles.y = (float) 270;
+      eulerAngles.y = 270;
       this.transform.eulerAngles = eulerAngles;
     }
     this.GetComponent<Rigidbody>().isKinematic = true;
@@ -302,16 +300,16 @@ public class momo : MonoBehaviour
 
   public virtual void walk()
   {
-    this.GetComponent<UnityEngine.Animation>().Play("Momo_Walk");
-    if ((double) this.transform.eulerAngles.y < 180.0)
+    this.GetComponent<Animation>().Play("Momo_Walk");
+    if (this.transform.eulerAngles.y < 180)
     {
       this.GetComponent<Rigidbody>().isKinematic = false;
-      this.transform.Translate(new Vector3((float) 0, (float) 0, (float) 1) * Time.deltaTime * (float) -2);
+      this.transform.Translate(Vector3.forward * Time.deltaTime * -2);
     }
-    if ((double) this.transform.eulerAngles.y <= 180.0)
+    if (this.transform.eulerAngles.y <= 180)
       return;
     this.GetComponent<Rigidbody>().isKinematic = false;
-    this.transform.Translate(new Vector3((float) 0, (float) 0, (float) 1) * Time.deltaTime * (float) -2);
+    this.transform.Translate(Vector3.forward * Time.deltaTime * -2);
   }
 
   private static bool readunit(GameObject unit, out string unitstatus, out bool unitalive, out GameObject unitvor, out GameObject unithinter)
@@ -323,28 +321,28 @@ public class momo : MonoBehaviour
     switch (unit.name)
     {
       case "Ram(Clone)":
-        ram ramunit = (ram) unit.GetComponent(typeof (ram));
+        ram ramunit = unit.GetComponent<ram>();
         unitstatus = ramunit.status;
         unitalive = ramunit.hp > 0;
         unitvor = ramunit.vor;
         unithinter = ramunit.hinter;
         return true;
       case "Frankie(Clone)":
-        frankie frankieunit = (frankie) unit.GetComponent(typeof (frankie));
+        frankie frankieunit = unit.GetComponent<frankie>();
         unitstatus = frankieunit.status;
         unitalive = frankieunit.hp > 0;
         unitvor = frankieunit.vor;
         unithinter = frankieunit.hinter;
         return true;
       case "Momo(Clone)":
-        momo momounit = (momo) unit.GetComponent(typeof (momo));
+        momo momounit = unit.GetComponent<momo>();
         unitstatus = momounit.status;
         unitalive = momounit.hp > 0;
         unitvor = momounit.vor;
         unithinter = momounit.hinter;
         return true;
       case "Sheep(Clone)":
-        sheep sheepunit = (sheep) unit.GetComponent(typeof (sheep));
+        sheep sheepunit = unit.GetComponent<sheep>();
         unitstatus = sheepunit.status;
         unitalive = sheepunit.hp > 0;
         unitvor = sheepunit.vor;
@@ -356,7 +354,7 @@ public class momo : MonoBehaviour
 
   public virtual IEnumerator idle()
   {
-    this.GetComponent<UnityEngine.Animation>()["Momo_Throw1"].speed = 1.2f;
+    this.GetComponent<Animation>()["Momo_Throw1"].speed = 1.2f;
     bool throwstone = false;
     bool lastthrow = false;
     bool showidle = true;
@@ -364,18 +362,18 @@ public class momo : MonoBehaviour
     bool voralive;
     GameObject vorvor;
     GameObject vorhinter;
-    if ((Object) this.vor != (Object) null && this.hp > 0 && !this.neverthrowagain && momo.readunit(this.vor, out vorstatus, out voralive, out vorvor, out vorhinter))
+    if (this.vor != null && this.hp > 0 && !this.neverthrowagain && momo.readunit(this.vor, out vorstatus, out voralive, out vorvor, out vorhinter))
     {
       if (vorstatus == "fight" || vorstatus == "basehit")
         throwstone = true;
-      else if (!voralive && (Object) vorvor != (Object) null && this.throww && (Object) vorvor != (Object) this.gameObject)
+      else if (!voralive && vorvor != null && this.throww && vorvor != this.gameObject)
       {
         throwstone = true;
         lastthrow = true;
       }
       else if (Mathf.RoundToInt(this.vor.transform.eulerAngles.y) != Mathf.RoundToInt(this.transform.eulerAngles.y))
       {
-        if (vorstatus == "die" && (Object) vorhinter != (Object) null && this.throww)
+        if (vorstatus == "die" && vorhinter != null && this.throww)
         {
           this.throww = false;
           this.neverthrowagain = true;
@@ -392,14 +390,14 @@ public class momo : MonoBehaviour
     }
     if (throwstone)
     {
-      this.GetComponent<UnityEngine.Animation>().Play("Momo_Throw1");
-      bool wurfzwei = (double) this.transform.eulerAngles.y > 180.0;
-      yield return (object) new WaitForSeconds(0.41111112f);
+      this.GetComponent<Animation>().Play("Momo_Throw1");
+      bool wurfzwei = this.transform.eulerAngles.y > 180;
+      yield return new WaitForSeconds(0.41111112f);
       if (wurfzwei)
         this.wurf2();
       else
         this.wurf();
-      yield return (object) new WaitForSeconds(0.82222223f);
+      yield return new WaitForSeconds(0.82222223f);
       if (lastthrow)
       {
         this.throww = false;
@@ -407,30 +405,29 @@ public class momo : MonoBehaviour
       }
     }
     else if (showidle)
-      this.GetComponent<UnityEngine.Animation>().Play("Momo_Idle1");
+      this.GetComponent<Animation>().Play("Momo_Idle1");
     this.idleing = false;
   }
 
   public virtual IEnumerator fight()
   {
-    bool flag = true;
-    this.GetComponent<UnityEngine.Animation>().Play("Momo_TailWhip", PlayMode.StopAll);
-    yield return (object) new WaitForSeconds(0.375f);
-    if ((Object) this.vor != (Object) null && this.hp > 0)
+    this.GetComponent<Animation>().Play("Momo_TailWhip", PlayMode.StopAll);
+    yield return new WaitForSeconds(0.375f);
+    if (this.vor != null && this.hp > 0)
     {
       switch (this.vor.name)
       {
         case "Ram(Clone)":
-          ((ram) this.vor.GetComponent(typeof (ram))).damage((double) this.punchdamage);
+          this.vor.GetComponent<ram>().damage(this.punchdamage);
           break;
         case "Frankie(Clone)":
-          ((frankie) this.vor.GetComponent(typeof (frankie))).damage((double) this.punchdamage);
+          this.vor.GetComponent<frankie>().damage(this.punchdamage);
           break;
         case "Momo(Clone)":
-          ((momo) this.vor.GetComponent(typeof (momo))).damage((double) this.punchdamage);
+          this.vor.GetComponent<momo>().damage(this.punchdamage);
           break;
         case "Sheep(Clone)":
-          ((sheep) this.vor.GetComponent(typeof (sheep))).damage((double) this.punchdamage);
+          this.vor.GetComponent<sheep>().damage(this.punchdamage);
           break;
       }
       switch (Random.Range(1, 5))
@@ -453,37 +450,37 @@ public class momo : MonoBehaviour
     {
       if (GameObject.Find("Main Camera").transform.position.y == 2.23f)
       {
-        if ((double) this.transform.eulerAngles.y > 180.0)
-          Object.Instantiate((Object) this.bam, new Vector3(this.transform.position.x + 0.6f, this.transform.position.y + 0.4f, (float) -4), Quaternion.Euler((float) -30, (float) 180, (float) 0));
+        if (this.transform.eulerAngles.y > 180)
+          Object.Instantiate(this.bam, new Vector3(this.transform.position.x + 0.6f, this.transform.position.y + 0.4f, -4), Quaternion.Euler(-30, 180, 0));
         else
-          Object.Instantiate((Object) this.bam, new Vector3(this.transform.position.x - 0.6f, this.transform.position.y + 0.4f, (float) -4), Quaternion.Euler((float) -30, (float) 180, (float) 0));
+          Object.Instantiate(this.bam, new Vector3(this.transform.position.x - 0.6f, this.transform.position.y + 0.4f, -4), Quaternion.Euler(-30, 180, 0));
       }
-      else if ((double) this.transform.eulerAngles.y > 180.0)
-        Object.Instantiate((Object) this.bam, new Vector3(this.transform.position.x + 0.6f, this.transform.position.y + 0.4f, (float) -1), Quaternion.Euler((float) -30, (float) 0, (float) 0));
+      else if (this.transform.eulerAngles.y > 180)
+        Object.Instantiate(this.bam, new Vector3(this.transform.position.x + 0.6f, this.transform.position.y + 0.4f, -1), Quaternion.Euler(-30, 0, 0));
       else
-        Object.Instantiate((Object) this.bam, new Vector3(this.transform.position.x - 0.6f, this.transform.position.y + 0.4f, (float) -1), Quaternion.Euler((float) -30, (float) 0, (float) 0));
-      yield return (object) new WaitForSeconds(0.625f);
-      if ((Object) this.vor != (Object) null)
+        Object.Instantiate(this.bam, new Vector3(this.transform.position.x - 0.6f, this.transform.position.y + 0.4f, -1), Quaternion.Euler(-30, 0, 0));
+      yield return new WaitForSeconds(0.625f);
+      if (this.vor != null)
       {
         if (this.hp > 0)
         {
           string name = this.vor.name;
           if (name == "Ram(Clone)")
           {
-            if (((ram) this.vor.gameObject.GetComponent(typeof (ram))).dead == flag)
+            if (this.vor.gameObject.GetComponent<ram>().dead)
               this.status = "idle";
           }
           else if (name == "Frankie(Clone)")
           {
-            if (((frankie) this.vor.gameObject.GetComponent(typeof (frankie))).dead == flag)
+            if (this.vor.gameObject.GetComponent<frankie>().dead)
               this.status = "idle";
           }
           else if (name == "Momo(Clone)")
           {
-            if (((momo) this.vor.gameObject.GetComponent(typeof (momo))).dead == flag)
+            if (this.vor.gameObject.GetComponent<momo>().dead)
               this.status = "idle";
           }
-          else if (name == "Sheep(Clone)" && ((sheep) this.vor.gameObject.GetComponent(typeof (sheep))).dead == flag)
+          else if (name == "Sheep(Clone)" && this.vor.gameObject.GetComponent<sheep>().dead)
             this.status = "idle";
         }
         else
@@ -495,7 +492,7 @@ public class momo : MonoBehaviour
 
   public virtual void ratdamage()
   {
-    this.damage((double) (this.maxhp / 2));
+    this.damage(this.maxhp / 2);
     switch (Random.Range(1, 5))
     {
       case 1:
@@ -513,76 +510,75 @@ public class momo : MonoBehaviour
     }
     if (GameObject.Find("Main Camera").transform.position.y == 2.23f)
     {
-      if ((double) this.transform.eulerAngles.y > 180.0)
-        Object.Instantiate((Object) this.bam, new Vector3(this.transform.position.x + 0.2f, this.transform.position.y + 0.35f, -2.09f), Quaternion.Euler((float) -30, (float) 180, (float) 0));
+      if (this.transform.eulerAngles.y > 180)
+        Object.Instantiate(this.bam, new Vector3(this.transform.position.x + 0.2f, this.transform.position.y + 0.35f, -2.09f), Quaternion.Euler(-30, 180, 0));
       else
-        Object.Instantiate((Object) this.bam, new Vector3(this.transform.position.x - 0.2f, this.transform.position.y + 0.35f, -2.09f), Quaternion.Euler((float) -30, (float) 180, (float) 0));
+        Object.Instantiate(this.bam, new Vector3(this.transform.position.x - 0.2f, this.transform.position.y + 0.35f, -2.09f), Quaternion.Euler(-30, 180, 0));
     }
-    else if ((double) this.transform.eulerAngles.y > 180.0)
-      Object.Instantiate((Object) this.bam, new Vector3(this.transform.position.x + 0.2f, this.transform.position.y + 0.35f, 0.91f), Quaternion.Euler((float) -30, (float) 0, (float) 0));
+    else if (this.transform.eulerAngles.y > 180)
+      Object.Instantiate(this.bam, new Vector3(this.transform.position.x + 0.2f, this.transform.position.y + 0.35f, 0.91f), Quaternion.Euler(-30, 0, 0));
     else
-      Object.Instantiate((Object) this.bam, new Vector3(this.transform.position.x - 0.2f, this.transform.position.y + 0.35f, 0.91f), Quaternion.Euler((float) -30, (float) 0, (float) 0));
+      Object.Instantiate(this.bam, new Vector3(this.transform.position.x - 0.2f, this.transform.position.y + 0.35f, 0.91f), Quaternion.Euler(-30, 0, 0));
   }
 
   public virtual IEnumerator check()
   {
-    bool flag = true;
-    if ((Object) this.vor != (Object) null)
+    if (this.vor != null)
     {
       switch (this.vor.name)
       {
         case "Ram(Clone)":
-          if (((ram) this.vor.GetComponent(typeof (ram))).realdead == flag)
+          if (this.vor.GetComponent<ram>().realdead)
           {
-            this.vor = (GameObject) null;
+            this.vor = null;
             this.status = "walk";
             break;
           }
-          if (((ram) this.vor.GetComponent(typeof (ram))).status == "walk")
+          if (this.vor.GetComponent<ram>().status == "walk")
           {
-            yield return (object) new WaitForSeconds(0.2f);
+            yield return new WaitForSeconds(0.2f);
             this.status = "walk";
             break;
           }
           break;
         case "Frankie(Clone)":
-          if (((frankie) this.vor.GetComponent(typeof (frankie))).realdead == flag)
+          if (this.vor.GetComponent<frankie>().realdead)
           {
-            this.vor = (GameObject) null;
+            this.vor = null;
             this.status = "walk";
             break;
           }
-          if (((frankie) this.vor.GetComponent(typeof (frankie))).status == "walk")
+          if (this.vor.GetComponent<frankie>().status == "walk")
           {
-            yield return (object) new WaitForSeconds(0.2f);
+            yield return new WaitForSeconds(0.2f);
             this.status = "walk";
             break;
           }
           break;
         case "Momo(Clone)":
-          if (((momo) this.vor.GetComponent(typeof (momo))).realdead == flag)
+          if (this.vor.GetComponent<momo>().realdead)
           {
-            this.vor = (GameObject) null;
+            this.vor = null;
             this.status = "walk";
             break;
           }
-          if (((momo) this.vor.GetComponent(typeof (momo))).status == "walk")
+          if (this.vor.GetComponent<momo>().status == "walk")
           {
-            yield return (object) new WaitForSeconds(0.2f);
+            yield return new WaitForSeconds(0.2f);
             this.status = "walk";
             break;
           }
           break;
         case "Sheep(Clone)":
-          if (((sheep) this.vor.GetComponent(typeof (sheep))).realdead == flag)
+          if (this.vor.GetComponent<sheep>().realdead)
           {
-            this.vor = (GameObject) null;
+            this.vor = null;
             this.status = "walk";
             break;
           }
-          if (((sheep) this.vor.GetComponent(typeof (sheep))).status == "walk")
+          if (this.vor.GetComponent<sheep>().status == "walk")
           {
-            yield return (object) new WaitForSeconds(0.2f);
+            yield return new WaitForSeconds(0.2f);
             this.status = "walk";
             break;
           }
@@ -598,44 +594,44 @@ public class momo : MonoBehaviour
   {
     if (this.hp <= 0)
       return;
-    Object.Instantiate((Object) this.stone1, new Vector3(this.transform.position.x, 0.7f, -0.59f), Quaternion.Euler((float) -10, (float) 0, (float) 0));
+    Object.Instantiate(this.stone1, new Vector3(this.transform.position.x, 0.7f, -0.59f), Quaternion.Euler(-10, 0, 0));
   }
 
   public virtual void wurf2()
   {
     if (this.hp <= 0)
       return;
-    Object.Instantiate((Object) this.stone1, new Vector3(this.transform.position.x, 0.7f, -0.59f), Quaternion.Euler((float) 10, (float) 0, (float) 0));
+    Object.Instantiate(this.stone1, new Vector3(this.transform.position.x, 0.7f, -0.59f), Quaternion.Euler(10, 0, 0));
   }
 
   public virtual IEnumerator die()
   {
-    this.GetComponent<UnityEngine.Animation>()["Momo_Death"].speed = 1.5f;
+    this.GetComponent<Animation>()["Momo_Death"].speed = 1.5f;
     if (!this.GetComponent<Rigidbody>().isKinematic)
-      this.transform.Translate(new Vector3((float) 0, (float) 0, (float) 0));
-    this.GetComponent<AudioSource>().pitch = (float) 1;
+      this.transform.Translate(new Vector3(0, 0, 0));
+    this.GetComponent<AudioSource>().pitch = 1;
     this.GetComponent<AudioSource>().PlayOneShot(this.diee);
     Object.Destroy(this.healthbar);
     Object.Destroy(this.maxhealthbar);
-    this.GetComponent<UnityEngine.Animation>().Play("Momo_Death", PlayMode.StopAll);
-    yield return (object) new WaitForSeconds(this.GetComponent<UnityEngine.Animation>()["Momo_Death"].length / 1.5f - 0.05f);
+    this.GetComponent<Animation>().Play("Momo_Death", PlayMode.StopAll);
+    yield return new WaitForSeconds(this.GetComponent<Animation>()["Momo_Death"].length / 1.5f - 0.05f);
     if (this.isserverposition() && Network.isClient || !this.isserverposition() && Network.isServer || !this.isserverposition() && Application.loadedLevel == 2)
     {
-      Object.Instantiate((Object) this.givemoney, new Vector3(0.34f * (float) Screen.width, 0.61f * (float) Screen.height, (float) 0), Quaternion.Euler((float) 0, (float) 0, (float) 0));
+      Object.Instantiate(this.givemoney, new Vector3(0.34f * Screen.width, 0.61f * Screen.height, 0), Quaternion.Euler(0, 0, 0));
       this.GetComponent<AudioSource>().PlayOneShot(this.geldsound);
       PlayerPrefs.SetInt("figanz", PlayerPrefs.GetInt("figanz") - 1);
     }
     else if (Application.loadedLevel == 1)
     {
-      if ((double) GameObject.Find("Main Camera").transform.position.z < 0.0 && !this.isserverposition())
+      if (GameObject.Find("Main Camera").transform.position.z < 0 && !this.isserverposition())
       {
-        Object.Instantiate((Object) this.givemoney, new Vector3(0.34f * (float) Screen.width, 0.61f * (float) Screen.height, (float) 0), Quaternion.Euler((float) 0, (float) 0, (float) 0));
+        Object.Instantiate(this.givemoney, new Vector3(0.34f * Screen.width, 0.61f * Screen.height, 0), Quaternion.Euler(0, 0, 0));
         this.GetComponent<AudioSource>().PlayOneShot(this.geldsound);
         PlayerPrefs.SetInt("figanz", PlayerPrefs.GetInt("figanz") - 1);
       }
-      else if ((double) GameObject.Find("Main Camera").transform.position.z > 0.0 && this.isserverposition())
+      else if (GameObject.Find("Main Camera").transform.position.z > 0 && this.isserverposition())
       {
-        Object.Instantiate((Object) this.givemoney, new Vector3(0.34f * (float) Screen.width, 0.61f * (float) Screen.height, (float) 0), Quaternion.Euler((float) 0, (float) 0, (float) 0));
+        Object.Instantiate(this.givemoney, new Vector3(0.34f * Screen.width, 0.61f * Screen.height, 0), Quaternion.Euler(0, 0, 0));
         this.GetComponent<AudioSource>().PlayOneShot(this.geldsound);
         PlayerPrefs.SetInt("figanz", PlayerPrefs.GetInt("figanz") - 1);
       }
@@ -652,9 +648,9 @@ public class momo : MonoBehaviour
   public virtual IEnumerator hitbasis()
   {
     this.GetComponent<Rigidbody>().isKinematic = true;
-    this.GetComponent<UnityEngine.Animation>().Play("Momo_TailWhip", PlayMode.StopAll);
-    yield return (object) new WaitForSeconds(0.5f);
-    ((basis) this.enemybase.GetComponent(typeof (basis))).damage((double) 1);
+    this.GetComponent<Animation>().Play("Momo_TailWhip", PlayMode.StopAll);
+    yield return new WaitForSeconds(0.5f);
+    this.enemybase.GetComponent<basis>().damage(1);
     switch (Random.Range(1, 5))
     {
       case 1:
@@ -672,27 +668,27 @@ public class momo : MonoBehaviour
     }
     if (GameObject.Find("Main Camera").transform.position.y == 2.23f)
     {
-      if ((double) this.transform.eulerAngles.y > 180.0)
-        Object.Instantiate((Object) this.bam, new Vector3(this.transform.position.x + 0.6f, this.transform.position.y + 0.4f, (float) -4), Quaternion.Euler((float) -30, (float) 180, (float) 0));
+      if (this.transform.eulerAngles.y > 180)
+        Object.Instantiate(this.bam, new Vector3(this.transform.position.x + 0.6f, this.transform.position.y + 0.4f, -4), Quaternion.Euler(-30, 180, 0));
       else
-        Object.Instantiate((Object) this.bam, new Vector3(this.transform.position.x - 0.6f, this.transform.position.y + 0.4f, (float) -4), Quaternion.Euler((float) -30, (float) 180, (float) 0));
+        Object.Instantiate(this.bam, new Vector3(this.transform.position.x - 0.6f, this.transform.position.y + 0.4f, -4), Quaternion.Euler(-30, 180, 0));
     }
-    else if ((double) this.transform.eulerAngles.y > 180.0)
-      Object.Instantiate((Object) this.bam, new Vector3(this.transform.position.x + 0.6f, this.transform.position.y + 0.4f, (float) -1), Quaternion.Euler((float) -30, (float) 0, (float) 0));
+    else if (this.transform.eulerAngles.y > 180)
+      Object.Instantiate(this.bam, new Vector3(this.transform.position.x + 0.6f, this.transform.position.y + 0.4f, -1), Quaternion.Euler(-30, 0, 0));
     else
-      Object.Instantiate((Object) this.bam, new Vector3(this.transform.position.x - 0.6f, this.transform.position.y + 0.4f, (float) -1), Quaternion.Euler((float) -30, (float) 0, (float) 0));
-    yield return (object) new WaitForSeconds(0.5f);
+      Object.Instantiate(this.bam, new Vector3(this.transform.position.x - 0.6f, this.transform.position.y + 0.4f, -1), Quaternion.Euler(-30, 0, 0));
+    yield return new WaitForSeconds(0.5f);
     this.immun = 0;
   }
 
   public virtual GameObject GetClosestObject(string tag)
   {
-    GameObject closestObject = (GameObject) null;
+    GameObject closestObject = null;
     foreach (GameObject gameObject in GameObject.FindGameObjectsWithTag(tag))
     {
-      if ((Object) closestObject == (Object) null)
+      if (closestObject == null)
         closestObject = gameObject;
-      if ((double) Vector3.Distance(this.transform.position, gameObject.transform.position) <= (double) Vector3.Distance(this.transform.position, closestObject.transform.position))
+      if (Vector3.Distance(this.transform.position, gameObject.transform.position) <= Vector3.Distance(this.transform.position, closestObject.transform.position))
         closestObject = gameObject;
     }
     return closestObject;
@@ -700,24 +696,23 @@ public class momo : MonoBehaviour
 
   public virtual void damage(double wieviel)
   {
-    int num = Mathf.RoundToInt(72 * Screen.height / 678f);
+    int weite = Mathf.RoundToInt(72 * Screen.height / 678f);
     this.hp = (int) (this.hp - wieviel);
-    if (!((Object) this.healthbar != (Object) null))
+    if (this.healthbar == null)
       return;
-    if (this.healthbar.GetComponent<GUITexture>().pixelInset.width - (float) Mathf.RoundToInt((float) (wieviel / (double) this.maxhp * (double) num)) < (float) -num)
+    if (this.healthbar.GetComponent<GUITexture>().pixelInset.width - Mathf.RoundToInt((float) (wieviel / this.maxhp * weite)) < -weite)
     {
       Rect pixelInset = this.healthbar.GetComponent<GUITexture>().pixelInset;
-      pixelInset.width = (float) -num;
+      pixelInset.width = -weite;
       this.healthbar.GetComponent<GUITexture>().pixelInset = pixelInset;
     }
     else
     {
-      float width = this.healthbar.GetComponent<GUITexture>().pixelInset.width - (float) Mathf.RoundToInt((float) (wieviel / (double) this.maxhp * (double) num));
       Rect pixelInset = this.healthbar.GetComponent<GUITexture>().pixelInset;
-      pixelInset.width = width;
+      pixelInset.width = this.healthbar.GetComponent<GUITexture>().pixelInset.width - Mathf.RoundToInt((float) (wieviel / this.maxhp * weite));
       this.healthbar.GetComponent<GUITexture>().pixelInset = pixelInset;
     }
   }
 
-  public virtual bool isserverposition() => (double) this.transform.eulerAngles.y > 180.0;
+  public virtual bool isserverposition() => this.transform.eulerAngles.y > 180;
 }
