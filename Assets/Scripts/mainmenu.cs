@@ -23,7 +23,7 @@ public class mainmenu : MonoBehaviour
 			PlayerPrefs.SetInt("perks",3);
 			PlayerPrefs.SetInt("exp",0);
 		}
-		if ( (((bool)(Network.isClient) || (bool)(Network.isServer)) ? 1 : 0) != 0 )
+		if ( Network.isClient || Network.isServer )
 		{
 			MasterServer.UnregisterHost();
 			Network.Disconnect();
@@ -49,36 +49,36 @@ public class mainmenu : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUIStyle guiStyle = new GUIStyle("button");
-		guiStyle.fontSize = Convert.ToInt32(((float)(Mathf.RoundToInt((float)(30 * Screen.height) / 632))));
-		if ( (((Convert.ToBoolean((sp ? 0 : 1)) && GUI.Button(new Rect((float)(((int)(Screen.width) / 3)),(float)((Screen.height / 3.5f)),(float)(((int)(Screen.width) / 3)),(float)(((int)(Screen.height) / 7))),"Singleplayer",guiStyle)) ? 1 : 0) != 0) )
+		guiStyle.fontSize = Mathf.RoundToInt(30 * Screen.height / 632f);
+		if ( !sp && GUI.Button(new Rect(Screen.width / 3,Screen.height / 3.5f,Screen.width / 3,Screen.height / 7),"Singleplayer",guiStyle) )
 		{
 			sp = true;
 		}
-		if ( GUI.Button(new Rect((float)(((int)(Screen.width) / 3)),(float)(((int)(Screen.height) / 2)),(float)(((int)(Screen.width) / 3)),(float)(((int)(Screen.height) / 7))),"Multiplayer",guiStyle) )
+		if ( GUI.Button(new Rect(Screen.width / 3,Screen.height / 2,Screen.width / 3,Screen.height / 7),"Multiplayer",guiStyle) )
 		{
 			Application.LoadLevel("multiplayer");
 		}
-		if ( GUI.Button(new Rect((float)(((int)(Screen.width) / 3)),(float)((((int)(Screen.height) / 2) + (((Screen.height / 2) - (float)((int)(Screen.height) * 2 / 7))))),(float)(((int)(Screen.width) / 3)),(float)(((int)(Screen.height) / 7))),"Upgrades",guiStyle) )
+		if ( GUI.Button(new Rect(Screen.width / 3,Screen.height / 2 + (Screen.height / 2 - Screen.height * 2 / 7),Screen.width / 3,Screen.height / 7),"Upgrades",guiStyle) )
 		{
 			Application.LoadLevel("upgrademain");
 		}
-		if ( (((Convert.ToBoolean(PlayerPrefs.GetInt("perks"))) ? 1 : 0) != 0) )
+		if ( PlayerPrefs.GetInt("perks") != 0 )
 		{
-			GUI.DrawTexture(new Rect((Screen.width / 2.05f),(Screen.height / 1.25f),(float)(((int)(Screen.width) / 30)),(float)(((int)(Screen.width) / 30))),ausrufezeichen,ScaleMode.ScaleToFit,true);
+			GUI.DrawTexture(new Rect(Screen.width / 2.05f,Screen.height / 1.25f,Screen.width / 30,Screen.width / 30),ausrufezeichen,ScaleMode.ScaleToFit,true);
 		}
 		if ( sp )
 		{
-			if ( GUI.Button(new Rect((float)(((int)(Screen.width) / 3)),(float)((Screen.height / 3.5f)),(float)(((int)(Screen.width) / 9)),(float)(((int)(Screen.height) / 7))),"easy",guiStyle) )
+			if ( GUI.Button(new Rect(Screen.width / 3,Screen.height / 3.5f,Screen.width / 9,Screen.height / 7),"easy",guiStyle) )
 			{
 				PlayerPrefs.SetInt("difficulty",0);
 				Application.LoadLevel("basegameoffline");
 			}
-			if ( GUI.Button(new Rect((float)((((int)(Screen.width) / 3) + ((int)(Screen.width) / 9))),(float)((Screen.height / 3.5f)),(float)(((int)(Screen.width) / 9)),(float)(((int)(Screen.height) / 7))),"medium",guiStyle) )
+			if ( GUI.Button(new Rect(Screen.width / 3 + Screen.width / 9,Screen.height / 3.5f,Screen.width / 9,Screen.height / 7),"medium",guiStyle) )
 			{
 				PlayerPrefs.SetInt("difficulty",5);
 				Application.LoadLevel("basegameoffline");
 			}
-			if ( GUI.Button(new Rect((float)((((int)(Screen.width) / 3) + ((int)(Screen.width) * 2 / 9))),(float)((Screen.height / 3.5f)),(float)(((int)(Screen.width) / 9)),(float)(((int)(Screen.height) / 7))),"hard",guiStyle) )
+			if ( GUI.Button(new Rect(Screen.width / 3 + Screen.width * 2 / 9,Screen.height / 3.5f,Screen.width / 9,Screen.height / 7),"hard",guiStyle) )
 			{
 				PlayerPrefs.SetInt("difficulty",12);
 				Application.LoadLevel("basegameoffline");
