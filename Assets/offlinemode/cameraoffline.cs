@@ -51,13 +51,13 @@ public class cameraoffline : MonoBehaviour
 
 	public int statts;
 
-	public string inputText;
+	public string inputText = "text";
 
 	public int cpumoney;
 
 	public bool ratpossible;
 
-	public bool ausfuehren;
+	public bool ausfuehren = true;
 
 	public int figurenanzahl;
 
@@ -66,12 +66,6 @@ public class cameraoffline : MonoBehaviour
 	public AudioClip geldsound1;
 
 	public AudioClip geldsound2;
-
-	public cameraoffline()
-	{
-		inputText = "text";
-		ausfuehren = true;
-	}
 
 	public void Start()
 	{
@@ -112,17 +106,17 @@ public class cameraoffline : MonoBehaviour
 				Application.LoadLevel("mainmenu");
 			}
 		}
-		if ((float)GameObject.FindGameObjectsWithTag("Animal").Length - (float)figurenanzahl >= 5f && cpumoney >= 40 && ratpossible)
+		if (GameObject.FindGameObjectsWithTag("Animal").Length - figurenanzahl >= 5 && cpumoney >= 40 && ratpossible)
 		{
 			ratpossible = false;
 			PlayerPrefs.SetInt("cpumoney", PlayerPrefs.GetInt("cpumoney") - 35);
 			StartCoroutine(spawnrat());
 		}
-		int num = UnityEngine.Random.Range(0, 10);
+		int zufall = UnityEngine.Random.Range(0, 10);
 		if ((ausfuehren && GameObject.FindGameObjectsWithTag("Animal").Length < 6) || (ausfuehren && PlayerPrefs.GetInt("cpumoney") >= 70))
 		{
 			ausfuehren = false;
-			if (num > 3)
+			if (zufall > 3)
 			{
 				if (cpumoney >= 75 && figurenanzahl < 3)
 				{
@@ -143,13 +137,13 @@ public class cameraoffline : MonoBehaviour
 				}
 				else if (cpumoney >= 50)
 				{
-					int num2 = UnityEngine.Random.Range(0, 3);
-					if (num2 == 0)
+					int auswahl = UnityEngine.Random.Range(0, 3);
+					if (auswahl == 0)
 					{
 						StartCoroutine(spawn2());
 						PlayerPrefs.SetInt("cpumoney", PlayerPrefs.GetInt("cpumoney") - 50);
 					}
-					else if (num2 == 1)
+					else if (auswahl == 1)
 					{
 						StartCoroutine(spawn3());
 						PlayerPrefs.SetInt("cpumoney", PlayerPrefs.GetInt("cpumoney") - 35);
@@ -220,8 +214,8 @@ public class cameraoffline : MonoBehaviour
 
 	public IEnumerator spawn5()
 	{
-		int num = UnityEngine.Random.Range(0, 10);
-		if (num == 3)
+		int zufall = UnityEngine.Random.Range(0, 10);
+		if (zufall == 3)
 		{
 			spawnfrank();
 			PlayerPrefs.SetInt("cpumoney", PlayerPrefs.GetInt("cpumoney") - 10);
@@ -236,7 +230,7 @@ public class cameraoffline : MonoBehaviour
 		{
 			Instantiate(stats, new Vector3(PlayerPrefs.GetFloat("rechts"), 0.3f, -0.59f), Quaternion.Euler(statts, statts, 0f));
 		}
-		if (base.transform.position.z < 0f)
+		if (transform.position.z < 0f)
 		{
 			Instantiate(frankie, new Vector3(PlayerPrefs.GetFloat("rechts"), 0.3f, -0.59f), Quaternion.Euler(0f, 90f, 0f));
 		}
@@ -253,7 +247,7 @@ public class cameraoffline : MonoBehaviour
 		{
 			Instantiate(stats, new Vector3(PlayerPrefs.GetFloat("rechts"), 0.3f, -0.59f), Quaternion.Euler(statts, statts, 0f));
 		}
-		if (base.transform.position.z < 0f)
+		if (transform.position.z < 0f)
 		{
 			Instantiate(momo, new Vector3(PlayerPrefs.GetFloat("rechts"), 0.3f, -0.59f), Quaternion.Euler(0f, 90f, 0f));
 		}
@@ -270,7 +264,7 @@ public class cameraoffline : MonoBehaviour
 		{
 			Instantiate(stats, new Vector3(PlayerPrefs.GetFloat("rechts"), 0.23f, -0.59f), Quaternion.Euler(statts, statts, 0f));
 		}
-		if (base.transform.position.z < 0f)
+		if (transform.position.z < 0f)
 		{
 			Instantiate(ram, new Vector3(PlayerPrefs.GetFloat("rechts"), 0.23f, -0.59f), Quaternion.Euler(0f, 90f, 0f));
 		}
@@ -287,7 +281,7 @@ public class cameraoffline : MonoBehaviour
 		{
 			Instantiate(stats, new Vector3(PlayerPrefs.GetFloat("rechts"), 0.51f, -0.59f), Quaternion.Euler(statts, statts, 0f));
 		}
-		if (base.transform.position.z < 0f)
+		if (transform.position.z < 0f)
 		{
 			Instantiate(sheep, new Vector3(PlayerPrefs.GetFloat("rechts"), 0.51f, -0.59f), Quaternion.Euler(0f, 90f, 0f));
 		}
@@ -300,7 +294,7 @@ public class cameraoffline : MonoBehaviour
 
 	public IEnumerator spawnrat()
 	{
-		if (base.transform.position.z < 0f)
+		if (transform.position.z < 0f)
 		{
 			Instantiate(rat, new Vector3(PlayerPrefs.GetFloat("rechts"), 0.3f, -0.59f), Quaternion.Euler(0f, 90f, 0f));
 		}
@@ -314,7 +308,6 @@ public class cameraoffline : MonoBehaviour
 
 	public void OnGUI()
 	{
-		float seconds = 0.1f;
 		if (PlayerPrefs.GetInt("Money") >= 10)
 		{
 			GUI.color = Color.white;
@@ -329,7 +322,7 @@ public class cameraoffline : MonoBehaviour
 			{
 				Instantiate(stats, new Vector3(PlayerPrefs.GetFloat("links"), 0.3f, -0.59f), Quaternion.Euler(PlayerPrefs.GetInt("frankiedamage"), PlayerPrefs.GetInt("frankiehealth"), 0f));
 			}
-			if (base.transform.position.z > 0f)
+			if (transform.position.z > 0f)
 			{
 				Instantiate(frankie, new Vector3(PlayerPrefs.GetFloat("rechts"), 0.3f, -0.59f), Quaternion.Euler(0f, 90f, 0f));
 			}
@@ -338,9 +331,9 @@ public class cameraoffline : MonoBehaviour
 				Instantiate(frankie, new Vector3(PlayerPrefs.GetFloat("links"), 0.3f, -0.59f), Quaternion.Euler(0f, 270f, 0f));
 			}
 			PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 10);
-			Instantiate(payf, new Vector3(0.1f * (float)Screen.width, 0.81f * (float)Screen.height, 0f), Quaternion.Euler(0f, 0f, 0f));
-			int num = UnityEngine.Random.Range(0, 2);
-			if (num == 0)
+			Instantiate(payf, new Vector3(0.1f * Screen.width, 0.81f * Screen.height, 0f), Quaternion.Euler(0f, 0f, 0f));
+			int geld = UnityEngine.Random.Range(0, 2);
+			if (geld == 0)
 			{
 				geldsound = geldsound1;
 			}
@@ -358,13 +351,13 @@ public class cameraoffline : MonoBehaviour
 		{
 			GUI.color = Color.black;
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 30) + (float)Screen.width * 1f / 5.1f, Screen.height * 99 / 100 - Screen.width / 8, Screen.width / 7, Screen.width / 9), m) && PlayerPrefs.GetInt("Money") >= 25)
+		if (GUI.Button(new Rect(Screen.width / 30 + Screen.width * 1 / 5.1f, Screen.height * 99 / 100 - Screen.width / 8, Screen.width / 7, Screen.width / 9), m) && PlayerPrefs.GetInt("Money") >= 25)
 		{
 			if (Application.loadedLevelName == "basegameoffline")
 			{
 				Instantiate(stats, new Vector3(PlayerPrefs.GetFloat("links"), 0.3f, -0.59f), Quaternion.Euler(PlayerPrefs.GetInt("momodamage"), PlayerPrefs.GetInt("momohealth"), 0f));
 			}
-			if (base.transform.position.z > 0f)
+			if (transform.position.z > 0f)
 			{
 				Instantiate(momo, new Vector3(PlayerPrefs.GetFloat("rechts"), 0.3f, -0.59f), Quaternion.Euler(0f, 90f, 0f));
 			}
@@ -373,9 +366,9 @@ public class cameraoffline : MonoBehaviour
 				Instantiate(momo, new Vector3(PlayerPrefs.GetFloat("links"), 0.3f, -0.59f), Quaternion.Euler(0f, 270f, 0f));
 			}
 			PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 25);
-			Instantiate(paym, new Vector3(0.1f * (float)Screen.width, 0.81f * (float)Screen.height, 0f), Quaternion.Euler(0f, 0f, 0f));
-			int num2 = UnityEngine.Random.Range(0, 2);
-			if (num2 == 0)
+			Instantiate(paym, new Vector3(0.1f * Screen.width, 0.81f * Screen.height, 0f), Quaternion.Euler(0f, 0f, 0f));
+			int geld = UnityEngine.Random.Range(0, 2);
+			if (geld == 0)
 			{
 				geldsound = geldsound1;
 			}
@@ -393,13 +386,13 @@ public class cameraoffline : MonoBehaviour
 		{
 			GUI.color = Color.black;
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 30) + (float)Screen.width * 2f / 5.1f, Screen.height * 99 / 100 - Screen.width / 8, Screen.width / 7, Screen.width / 9), r) && PlayerPrefs.GetInt("Money") >= 50)
+		if (GUI.Button(new Rect(Screen.width / 30 + Screen.width * 2 / 5.1f, Screen.height * 99 / 100 - Screen.width / 8, Screen.width / 7, Screen.width / 9), r) && PlayerPrefs.GetInt("Money") >= 50)
 		{
 			if (Application.loadedLevelName == "basegameoffline")
 			{
 				Instantiate(stats, new Vector3(PlayerPrefs.GetFloat("links"), 0.23f, -0.59f), Quaternion.Euler(PlayerPrefs.GetInt("ramdamage"), PlayerPrefs.GetInt("ramhealth"), 0f));
 			}
-			if (base.transform.position.z > 0f)
+			if (transform.position.z > 0f)
 			{
 				Instantiate(ram, new Vector3(PlayerPrefs.GetFloat("rechts"), 0.23f, -0.59f), Quaternion.Euler(0f, 90f, 0f));
 			}
@@ -408,9 +401,9 @@ public class cameraoffline : MonoBehaviour
 				Instantiate(ram, new Vector3(PlayerPrefs.GetFloat("links"), 0.23f, -0.59f), Quaternion.Euler(0f, 270f, 0f));
 			}
 			PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 50);
-			Instantiate(payr, new Vector3(0.1f * (float)Screen.width, 0.81f * (float)Screen.height, 0f), Quaternion.Euler(0f, 0f, 0f));
-			int num3 = UnityEngine.Random.Range(0, 2);
-			if (num3 == 0)
+			Instantiate(payr, new Vector3(0.1f * Screen.width, 0.81f * Screen.height, 0f), Quaternion.Euler(0f, 0f, 0f));
+			int geld = UnityEngine.Random.Range(0, 2);
+			if (geld == 0)
 			{
 				geldsound = geldsound1;
 			}
@@ -428,9 +421,9 @@ public class cameraoffline : MonoBehaviour
 		{
 			GUI.color = Color.black;
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 30) + (float)Screen.width * 3f / 5.1f, Screen.height * 99 / 100 - Screen.width / 8, Screen.width / 7, Screen.width / 9), R) && PlayerPrefs.GetInt("Money") >= 35 && spawn == 0)
+		if (GUI.Button(new Rect(Screen.width / 30 + Screen.width * 3 / 5.1f, Screen.height * 99 / 100 - Screen.width / 8, Screen.width / 7, Screen.width / 9), R) && PlayerPrefs.GetInt("Money") >= 35 && spawn == 0)
 		{
-			if (base.transform.position.z > 0f)
+			if (transform.position.z > 0f)
 			{
 				Instantiate(rat, new Vector3(15f, 0.3f, -0.59f), Quaternion.Euler(0f, 90f, 0f));
 			}
@@ -439,11 +432,11 @@ public class cameraoffline : MonoBehaviour
 				Instantiate(rat, new Vector3(-15f, 0.3f, -0.59f), Quaternion.Euler(0f, 270f, 0f));
 			}
 			PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 35);
-			Instantiate(payR, new Vector3(0.1f * (float)Screen.width, 0.81f * (float)Screen.height, 0f), Quaternion.Euler(0f, 0f, 0f));
+			Instantiate(payR, new Vector3(0.1f * Screen.width, 0.81f * Screen.height, 0f), Quaternion.Euler(0f, 0f, 0f));
 			spawn = 1;
-			StartCoroutine(wait(seconds));
-			int num4 = UnityEngine.Random.Range(0, 2);
-			if (num4 == 0)
+			StartCoroutine(wait(0.1f));
+			int geld = UnityEngine.Random.Range(0, 2);
+			if (geld == 0)
 			{
 				geldsound = geldsound1;
 			}
@@ -461,13 +454,13 @@ public class cameraoffline : MonoBehaviour
 		{
 			GUI.color = Color.black;
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 30) + (float)Screen.width * 4f / 5.1f, Screen.height * 99 / 100 - Screen.width / 8, Screen.width / 7, Screen.width / 9), S) && PlayerPrefs.GetInt("Money") >= 50)
+		if (GUI.Button(new Rect(Screen.width / 30 + Screen.width * 4 / 5.1f, Screen.height * 99 / 100 - Screen.width / 8, Screen.width / 7, Screen.width / 9), S) && PlayerPrefs.GetInt("Money") >= 50)
 		{
 			if (Application.loadedLevelName == "basegameoffline")
 			{
 				Instantiate(stats, new Vector3(PlayerPrefs.GetFloat("links"), 0.51f, -0.59f), Quaternion.Euler(PlayerPrefs.GetInt("sheepdamage"), PlayerPrefs.GetInt("sheephealth"), 0f));
 			}
-			if (base.transform.position.z > 0f)
+			if (transform.position.z > 0f)
 			{
 				Instantiate(sheep, new Vector3(PlayerPrefs.GetFloat("rechts"), 0.51f, -0.59f), Quaternion.Euler(0f, 90f, 0f));
 			}
@@ -476,9 +469,9 @@ public class cameraoffline : MonoBehaviour
 				Instantiate(sheep, new Vector3(PlayerPrefs.GetFloat("links"), 0.51f, -0.59f), Quaternion.Euler(0f, 270f, 0f));
 			}
 			PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 50);
-			Instantiate(pays, new Vector3(0.1f * (float)Screen.width, 0.81f * (float)Screen.height, 0f), Quaternion.Euler(0f, 0f, 0f));
-			int num5 = UnityEngine.Random.Range(0, 2);
-			if (num5 == 0)
+			Instantiate(pays, new Vector3(0.1f * Screen.width, 0.81f * Screen.height, 0f), Quaternion.Euler(0f, 0f, 0f));
+			int geld = UnityEngine.Random.Range(0, 2);
+			if (geld == 0)
 			{
 				geldsound = geldsound1;
 			}
@@ -496,9 +489,9 @@ public class cameraoffline : MonoBehaviour
 		{
 			GUI.color = Color.black;
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 30) + (float)Screen.width * 4f / 5.1f, Screen.width / 18, Screen.width / 7, Screen.width / 9), B) && PlayerPrefs.GetInt("Money") >= 35)
+		if (GUI.Button(new Rect(Screen.width / 30 + Screen.width * 4 / 5.1f, Screen.width / 18, Screen.width / 7, Screen.width / 9), B) && PlayerPrefs.GetInt("Money") >= 35)
 		{
-			if (base.transform.position.z < 0f)
+			if (transform.position.z < 0f)
 			{
 				Instantiate(bird, new Vector3(-15f, 1.1f, -0.59f), Quaternion.Euler(0f, 270f, 0f));
 			}
@@ -507,9 +500,9 @@ public class cameraoffline : MonoBehaviour
 				Instantiate(bird, new Vector3(15f, 1.1f, -0.59f), Quaternion.Euler(0f, 90f, 0f));
 			}
 			PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 35);
-			Instantiate(payR, new Vector3(0.1f * (float)Screen.width, 0.81f * (float)Screen.height, 0f), Quaternion.Euler(0f, 0f, 0f));
-			int num6 = UnityEngine.Random.Range(0, 2);
-			if (num6 == 0)
+			Instantiate(payR, new Vector3(0.1f * Screen.width, 0.81f * Screen.height, 0f), Quaternion.Euler(0f, 0f, 0f));
+			int geld = UnityEngine.Random.Range(0, 2);
+			if (geld == 0)
 			{
 				geldsound = geldsound1;
 			}
@@ -522,18 +515,18 @@ public class cameraoffline : MonoBehaviour
 		GUI.color = Color.white;
 		if (giveup)
 		{
-			GUIStyle gUIStyle = new GUIStyle("button");
-			gUIStyle.fontSize = Mathf.RoundToInt(40f * (float)Screen.height / 632f);
-			GUIStyle gUIStyle2 = new GUIStyle("box");
-			gUIStyle2.fontSize = Mathf.RoundToInt(60f * (float)Screen.height / 632f);
+			GUIStyle buttonstyle = new GUIStyle("button");
+			buttonstyle.fontSize = Mathf.RoundToInt(40 * Screen.height / 632f);
+			GUIStyle guitexturestyle = new GUIStyle("box");
+			guitexturestyle.fontSize = Mathf.RoundToInt(60 * Screen.height / 632f);
 			GUI.color = Color.white;
-			GUI.Box(new Rect(Screen.width / 4, Screen.height / 6, Screen.width / 2, Screen.height / 2), "Give up?", gUIStyle2);
-			if (GUI.Button(new Rect((float)Screen.width / 3.3f, Screen.height / 3, Screen.width / 7, Screen.width / 7), "Yes", gUIStyle))
+			GUI.Box(new Rect(Screen.width / 4, Screen.height / 6, Screen.width / 2, Screen.height / 2), "Give up?", guitexturestyle);
+			if (GUI.Button(new Rect(Screen.width / 3.3f, Screen.height / 3, Screen.width / 7, Screen.width / 7), "Yes", buttonstyle))
 			{
 				Application.LoadLevel("mainmenu");
 			}
 			GUI.color = Color.red;
-			if (GUI.Button(new Rect((float)Screen.width / 3.3f, Screen.height / 3, Screen.width / 7, Screen.width / 7), "Yes", gUIStyle))
+			if (GUI.Button(new Rect(Screen.width / 3.3f, Screen.height / 3, Screen.width / 7, Screen.width / 7), "Yes", buttonstyle))
 			{
 				if (Network.isServer || Network.isClient)
 				{
@@ -546,7 +539,7 @@ public class cameraoffline : MonoBehaviour
 				}
 			}
 			GUI.color = Color.green;
-			if (GUI.Button(new Rect((float)Screen.width / 1.8f, Screen.height / 3, Screen.width / 7, Screen.width / 7), "No", gUIStyle))
+			if (GUI.Button(new Rect(Screen.width / 1.8f, Screen.height / 3, Screen.width / 7, Screen.width / 7), "No", buttonstyle))
 			{
 				giveup = false;
 			}
