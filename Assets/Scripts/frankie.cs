@@ -116,18 +116,15 @@ public class frankie : MonoBehaviour
 		{
 			if ( GameObject.Find( "Main Camera" ).transform.position.z > 0 )
 			{
-				float Zposition = healthbar.transform.position.z * -1;
 				Vector3 pos = healthbar.transform.position;
-				pos.z = Zposition;
-				( healthbar.transform.position ) = pos;
+				pos.z = healthbar.transform.position.z * -1;
+				healthbar.transform.position = pos;
 			}
 		}
 	}
 	
 	public virtual void Update()
 	{
-		bool ja = true;
-
 		if ( GameObject.Find( "Rat(Clone)" ) != null )
 		{
 			if ( Math.Round( GetClosestObject( "Player" ).transform.position.x ) == Math.Round( transform.position.x ) )
@@ -207,28 +204,28 @@ public class frankie : MonoBehaviour
 			{
 				if ( vor.name == "Ram(Clone)" )
 				{
-					if ( ( (ram)(vor.gameObject.GetComponent(typeof(ram))) ).dead == ja )
+					if ( vor.gameObject.GetComponent<ram>().dead )
 					{
 						status = "idle";
 					}
 				}
 				else if ( vor.name == "Frankie(Clone)" )
 				{
-					if ( ( (frankie)(vor.gameObject.GetComponent(typeof(frankie))) ).dead == ja )
+					if ( vor.gameObject.GetComponent<frankie>().dead )
 					{
 						status = "idle";
 					}
 				}
 				else if ( vor.name == "Momo(Clone)" )
 				{
-					if ( ( (momo)(vor.gameObject.GetComponent(typeof(momo))) ).dead == ja )
+					if ( vor.gameObject.GetComponent<momo>().dead )
 					{
 						status = "idle";
 					}
 				}
 				else if ( vor.name == "Sheep(Clone)" )
 				{
-					if ( ( (sheep)(vor.gameObject.GetComponent(typeof(sheep))) ).dead == ja )
+					if ( vor.gameObject.GetComponent<sheep>().dead )
 					{
 						status = "idle";
 					}
@@ -320,28 +317,28 @@ public class frankie : MonoBehaviour
 				{
 					if ( vor.name == "Ram(Clone)" )
 					{
-						if ( ( (ram)(vor.GetComponent(typeof(ram))) ).hp > 0 )
+						if ( vor.GetComponent<ram>().hp > 0 )
 						{
 							status = "fight";
 						}
 					}
 					else if ( vor.name == "Sheep(Clone)" )
 					{
-						if ( ( (sheep)(vor.GetComponent(typeof(sheep))) ).hp > 0 )
+						if ( vor.GetComponent<sheep>().hp > 0 )
 						{
 							status = "fight";
 						}
 					}
 					else if ( vor.name == "Momo(Clone)" )
 					{
-						if ( ( (momo)(vor.GetComponent(typeof(momo))) ).hp > 0 )
+						if ( vor.GetComponent<momo>().hp > 0 )
 						{
 							status = "fight";
 						}
 					}
 					else if ( vor.name == "Frankie(Clone)" )
 					{
-						if ( ( (frankie)(vor.GetComponent(typeof(frankie))) ).hp > 0 )
+						if ( vor.GetComponent<frankie>().hp > 0 )
 						{
 							status = "fight";
 						}
@@ -351,18 +348,16 @@ public class frankie : MonoBehaviour
 
 			if ( transform.eulerAngles.y < 180 )
 			{
-				int rot = 90;
 				Vector3 pos = transform.eulerAngles;
-				pos.y = rot;
-				( transform.eulerAngles ) = pos;
+				pos.y = 90;
+				transform.eulerAngles = pos;
 			}
 			
 			if ( transform.eulerAngles.y > 180 )
 			{
-				int rot = 270;
 				Vector3 pos = transform.eulerAngles;
-				pos.y = rot;
-				( transform.eulerAngles ) = pos;
+				pos.y = 270;
+				transform.eulerAngles = pos;
 			}
 
 			GetComponent<Rigidbody>().isKinematic = true;
@@ -391,8 +386,6 @@ public class frankie : MonoBehaviour
 
 	public virtual IEnumerator fight()
 	{
-		bool ja = true;
-		
 		if ( hitcounter % 2 == 0 )
 		{
 			GetComponent<Animation>().Play("Frankie_TailWhip", PlayMode.StopAll);
@@ -417,44 +410,44 @@ public class frankie : MonoBehaviour
 			{
 				if ( hitcounter % 2 == 0 )
 				{
-					( (ram)(vor.GetComponent(typeof(ram))) ).damage( punchdamage );
+					vor.GetComponent<ram>().damage( punchdamage );
 				}
 				else
 				{
-					( (ram)(vor.GetComponent(typeof(ram))) ).damage( punchdamage * 1.21f );
+					vor.GetComponent<ram>().damage( punchdamage * 1.21f );
 				}
 			}
 			else if ( vor.name == "Frankie(Clone)" )
 			{
 				if ( hitcounter % 2 == 0 )
 				{
-					( (frankie)(vor.GetComponent(typeof(frankie))) ).damage( punchdamage );
+					vor.GetComponent<frankie>().damage( punchdamage );
 				}
 				else
 				{
-					( (frankie)(vor.GetComponent(typeof(frankie))) ).damage( punchdamage * 1.21f );
+					vor.GetComponent<frankie>().damage( punchdamage * 1.21f );
 				}
 			}
 			else if ( vor.name == "Momo(Clone)" )
 			{
 				if ( hitcounter % 2 == 0 )
 				{
-					( (momo)(vor.GetComponent(typeof(momo))) ).damage( punchdamage );
+					vor.GetComponent<momo>().damage( punchdamage );
 				}
 				else
 				{
-					( (momo)(vor.GetComponent(typeof(momo))) ).damage( punchdamage * 1.21f );
+					vor.GetComponent<momo>().damage( punchdamage * 1.21f );
 				}
 			}
 			else if ( vor.name == "Sheep(Clone)" )
 			{
 				if ( hitcounter % 2 == 0 )
 				{
-					( (sheep)(vor.GetComponent(typeof(sheep))) ).damage( punchdamage );
+					vor.GetComponent<sheep>().damage( punchdamage );
 				}
 				else
 				{
-					( (sheep)(vor.GetComponent(typeof(sheep))) ).damage( punchdamage * 1.21f );
+					vor.GetComponent<sheep>().damage( punchdamage * 1.21f );
 				}
 			}
 			
@@ -516,28 +509,28 @@ public class frankie : MonoBehaviour
 			{
 				if ( vor.name == "Ram(Clone)" )
 				{
-					if ( ( (ram)( vor.gameObject.GetComponent( typeof(ram) ) ) ).dead == ja )
+					if ( vor.gameObject.GetComponent<ram>().dead )
 					{
 						status = "idle";
 					}
 				}
 				else if ( vor.name == "Frankie(Clone)" )
 				{
-					if ( ( (frankie)( vor.gameObject.GetComponent( typeof(frankie) ) ) ).dead == ja )
+					if ( vor.gameObject.GetComponent<frankie>().dead )
 					{
 						status = "idle";
 					}
 				}
 				else if ( vor.name == "Momo(Clone)" )
 				{
-					if ( ( (momo)( vor.gameObject.GetComponent( typeof(momo) ) ) ).dead == ja )
+					if ( vor.gameObject.GetComponent<momo>().dead )
 					{
 						status = "idle";
 					}
 				}
 				else if ( vor.name == "Sheep(Clone)" )
 				{
-					if ( ( (sheep)( vor.gameObject.GetComponent( typeof(sheep) ) ) ).dead == ja )
+					if ( vor.gameObject.GetComponent<sheep>().dead )
 					{
 						status = "idle";
 					}
@@ -628,14 +621,13 @@ public class frankie : MonoBehaviour
 			{
 				Rect pos = healthbar.GetComponent<GUITexture>().pixelInset;
 				pos.width = -weite;
-				( healthbar.GetComponent<GUITexture>().pixelInset ) = pos;
+				healthbar.GetComponent<GUITexture>().pixelInset = pos;
 			}
 			else
 			{
-				float Zposition = healthbar.GetComponent<GUITexture>().pixelInset.width - Mathf.RoundToInt( (float)( wieviel / maxhp * weite ) );
 				Rect pos = healthbar.GetComponent<GUITexture>().pixelInset;
-				pos.width = Zposition;
-				( healthbar.GetComponent<GUITexture>().pixelInset ) = pos;
+				pos.width = healthbar.GetComponent<GUITexture>().pixelInset.width - Mathf.RoundToInt( (float)( wieviel / maxhp * weite ) );
+				healthbar.GetComponent<GUITexture>().pixelInset = pos;
 			}
 		}
 	}
@@ -719,7 +711,7 @@ public class frankie : MonoBehaviour
 			}
 		}
 		
-		( (basis)( enemybase.GetComponent( typeof( basis ) ) ) ).damage( 1 );
+		enemybase.GetComponent<basis>().damage( 1 );
 		
 		int a = UnityEngine.Random.Range(1,5);
 		
@@ -747,18 +739,16 @@ public class frankie : MonoBehaviour
 	
 	public virtual IEnumerator check()
 	{
-		bool ja = true;
-		
 		if ( vor != null )
 		{
 			if ( vor.name == "Ram(Clone)" )
 			{
-				if ( ( (ram)(vor.GetComponent(typeof(ram))) ).realdead == ja )
+				if ( vor.GetComponent<ram>().realdead )
 				{
 					vor = null;
 					status = "walk";
 				}
-				else if ( ( (ram)(vor.GetComponent(typeof(ram))) ).status == "walk" )
+				else if ( vor.GetComponent<ram>().status == "walk" )
 				{
 					yield return new WaitForSeconds(0.2f);
 					status = "walk";
@@ -766,12 +756,12 @@ public class frankie : MonoBehaviour
 			}
 			else if ( vor.name == "Frankie(Clone)" )
 			{
-				if ( ( (frankie)(vor.GetComponent(typeof(frankie))) ).realdead == ja )
+				if ( vor.GetComponent<frankie>().realdead )
 				{
 					vor = null;
 					status = "walk";
 				}
-				else if ( ( (frankie)(vor.GetComponent(typeof(frankie))) ).status == "walk" )
+				else if ( vor.GetComponent<frankie>().status == "walk" )
 				{
 					yield return new WaitForSeconds(0.2f);
 					status = "walk";
@@ -779,12 +769,12 @@ public class frankie : MonoBehaviour
 			}
 			else if ( vor.name == "Momo(Clone)" )
 			{
-				if ( ( (momo)(vor.GetComponent(typeof(momo))) ).realdead == ja )
+				if ( vor.GetComponent<momo>().realdead )
 				{
 					vor = null;
 					status = "walk";
 				}
-				else if ( ( (momo)(vor.GetComponent(typeof(momo))) ).status == "walk" )
+				else if ( vor.GetComponent<momo>().status == "walk" )
 				{
 					yield return new WaitForSeconds(0.2f);
 					status = "walk";
@@ -792,12 +782,12 @@ public class frankie : MonoBehaviour
 			}
 			else if ( vor.name == "Sheep(Clone)" )
 			{
-				if ( ( (sheep)(vor.GetComponent(typeof(sheep))) ).realdead == ja )
+				if ( vor.GetComponent<sheep>().realdead )
 				{
 					vor = null;
 					status = "walk";
 				}
-				else if ( ( (sheep)(vor.GetComponent(typeof(sheep))) ).status == "walk" )
+				else if ( vor.GetComponent<sheep>().status == "walk" )
 				{
 					yield return new WaitForSeconds(0.2f);
 					status = "walk";
