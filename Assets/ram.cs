@@ -107,17 +107,14 @@ public class ram : MonoBehaviour
 		
 		if (isserverposition() == false && GameObject.Find("Main Camera").transform.position.z > 0)
 		{
-			float neu = healthbar.transform.position.z * -1;
 			Vector3 pos = healthbar.transform.position;
-			pos.z = neu;
+			pos.z = healthbar.transform.position.z * -1;
 			healthbar.transform.position = pos;
 		}
 	}
 	
 	public void Update()
 	{
-		bool wahr = true;
-		
 		if (GameObject.Find("Rat(Clone)") != null)
 		{
 			if (Mathf.Round(GetClosestObject("Player").transform.position.x) == Mathf.Round(this.transform.position.x))
@@ -198,28 +195,28 @@ public class ram : MonoBehaviour
 			/* Prüfen ob Enemy schon kaputt ist... */
 			if (vor.name == "Ram(Clone)")
 			{
-				if (vor.gameObject.GetComponent<ram>().dead == wahr)
+				if (vor.gameObject.GetComponent<ram>().dead)
 				{
 					status = "idle";
 				}
 			}
 			else if (vor.name == "Frankie(Clone)")
 			{
-				if (vor.gameObject.GetComponent<frankie>().dead == wahr)
+				if (vor.gameObject.GetComponent<frankie>().dead)
 				{
 					status = "idle";
 				}
 			}
 			else if (vor.name == "Momo(Clone)")
 			{
-				if (vor.gameObject.GetComponent<momo>().dead == wahr)
+				if (vor.gameObject.GetComponent<momo>().dead)
 				{
 					status = "idle";
 				}
 			}
 			else if (vor.name == "Sheep(Clone)")
 			{
-				if (vor.gameObject.GetComponent<sheep>().dead == wahr)
+				if (vor.gameObject.GetComponent<sheep>().dead)
 				{
 					status = "idle";
 				}
@@ -329,19 +326,17 @@ public class ram : MonoBehaviour
 			
 			if (this.transform.eulerAngles.y < 180)
 			{
-				int drehung = 90;
 				Vector3 angles = this.transform.eulerAngles;
 				
-				angles.y = drehung;
+				angles.y = 90;
 				this.transform.eulerAngles = angles;
 			}
 			
 			if (this.transform.eulerAngles.y > 180)
 			{
-				int drehung = 270;
 				Vector3 angles = this.transform.eulerAngles;
 				
-				angles.y = drehung;
+				angles.y = 270;
 				this.transform.eulerAngles = angles;
 			}
 			
@@ -373,8 +368,6 @@ public class ram : MonoBehaviour
 	
 	public virtual IEnumerator fight()
 	{
-		bool wahr = true;
-		
 		GetComponent<Animation>()["ram_run_stop"].speed = 1.2f;
 		GetComponent<Animation>().Play("ram_run_stop", PlayMode.StopAll);
 		
@@ -449,28 +442,28 @@ public class ram : MonoBehaviour
 			{
 				if (vor.name == "Ram(Clone)")
 				{
-					if (vor.gameObject.GetComponent<ram>().dead == wahr)
+					if (vor.gameObject.GetComponent<ram>().dead)
 					{
 						status = "idle";
 					}
 				}
 				else if (vor.name == "Frankie(Clone)")
 				{
-					if (vor.gameObject.GetComponent<frankie>().dead == wahr)
+					if (vor.gameObject.GetComponent<frankie>().dead)
 					{
 						status = "idle";
 					}
 				}
 				else if (vor.name == "Momo(Clone)")
 				{
-					if (vor.gameObject.GetComponent<momo>().dead == wahr)
+					if (vor.gameObject.GetComponent<momo>().dead)
 					{
 						status = "idle";
 					}
 				}
 				else if (vor.name == "Sheep(Clone)")
 				{
-					if (vor.gameObject.GetComponent<sheep>().dead == wahr)
+					if (vor.gameObject.GetComponent<sheep>().dead)
 					{
 						status = "idle";
 					}
@@ -684,13 +677,11 @@ public class ram : MonoBehaviour
 	
 	public IEnumerator check()
 	{
-		bool wahr = true;
-		
 		if (vor != null)
 		{
 			if (vor.name == "Ram(Clone)")
 			{
-				if (vor.GetComponent<ram>().realdead == wahr)
+				if (vor.GetComponent<ram>().realdead)
 				{
 					vor = null;	
 					status = "walk";
@@ -703,7 +694,7 @@ public class ram : MonoBehaviour
 			}
 			else if (vor.name == "Frankie(Clone)")
 			{
-				if (vor.GetComponent<frankie>().realdead == wahr)
+				if (vor.GetComponent<frankie>().realdead)
 				{
 					vor = null;	
 					status = "walk";
@@ -716,7 +707,7 @@ public class ram : MonoBehaviour
 			}
 			else if (vor.name == "Momo(Clone)")
 			{
-				if (vor.GetComponent<momo>().realdead == wahr)
+				if (vor.GetComponent<momo>().realdead)
 				{
 					vor = null;	
 					status = "walk";
@@ -729,7 +720,7 @@ public class ram : MonoBehaviour
 			}
 			else if (vor.name == "Sheep(Clone)")
 			{
-				if (vor.GetComponent<sheep>().realdead == wahr)
+				if (vor.GetComponent<sheep>().realdead)
 				{
 					vor = null;	
 					status = "walk";

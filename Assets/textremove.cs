@@ -28,7 +28,7 @@ public class textremove : MonoBehaviour {
 
         while (time > 1)
         {
-            ((Text)(gameObject.GetComponent(typeof(Text)))).fontSize = ((Text)(gameObject.GetComponent(typeof(Text)))).fontSize - ((Text)(gameObject.GetComponent(typeof(Text)))).fontSize / time;
+            gameObject.GetComponent<Text>().fontSize = gameObject.GetComponent<Text>().fontSize - gameObject.GetComponent<Text>().fontSize / time;
             Vector3 pos = transform.position;
             pos.y = pos.y - 0.006f * Screen.height;
             transform.position = pos;

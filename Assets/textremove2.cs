@@ -31,7 +31,7 @@ public class textremove2 : MonoBehaviour {
 
         while (time > 1)
         {
-            ((Text)(gameObject.GetComponent(typeof(Text)))).fontSize = ((Text)(gameObject.GetComponent(typeof(Text)))).fontSize - ((Text)(gameObject.GetComponent(typeof(Text)))).fontSize / time;
+            gameObject.GetComponent<Text>().fontSize = gameObject.GetComponent<Text>().fontSize - gameObject.GetComponent<Text>().fontSize / time;
             yield return new WaitForSeconds(.01f);
             time--;
 

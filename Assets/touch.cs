@@ -20,23 +20,20 @@ public class touch : MonoBehaviour
         // setze position auf den rand fester wert springt
         if (transform.position.x > 8 || transform.position.x < -8) // rand ist erreicht
         {
-            int stop = 0;
             Vector3 velocity = GetComponent<Rigidbody>().velocity;
-            velocity.x = stop;
+            velocity.x = 0;
             GetComponent<Rigidbody>().velocity = velocity;
         }
         if (transform.position.x > 8) // am rechten rand
         {
-            float edge = 7.99f;
             Vector3 pos = transform.position;
-            pos.x = edge;
+            pos.x = 7.99f;
             transform.position = pos;
         }
         else if (transform.position.x < -8) // am linken rand
         {
-            float edge = -7.99f;
             Vector3 pos = transform.position;
-            pos.x = edge;
+            pos.x = -7.99f;
             transform.position = pos;
         }
         if (Input.touchCount > 0)
@@ -72,16 +69,14 @@ public class touch : MonoBehaviour
                         {
                             if (transform.position.x > 8) // am rechten rand
                             {
-                                float edge = 7.99f;
                                 Vector3 pos = transform.position;
-                                pos.x = edge;
+                                pos.x = 7.99f;
                                 transform.position = pos;
                             }
                             else if (transform.position.x < -8) // am linken rand
                             {
-                                float edge = -7.99f;
                                 Vector3 pos = transform.position;
-                                pos.x = edge;
+                                pos.x = -7.99f;
                                 transform.position = pos;
                             }
                         }
@@ -99,16 +94,14 @@ public class touch : MonoBehaviour
                         {
                             if (transform.position.x > 8) // am rechten rand
                             {
-                                float edge = 7.99f;
                                 Vector3 pos = transform.position;
-                                pos.x = edge;
+                                pos.x = 7.99f;
                                 transform.position = pos;
                             }
                             else if (transform.position.x < -8) // am linken rand
                             {
-                                float edge = -7.99f;
                                 Vector3 pos = transform.position;
-                                pos.x = edge;
+                                pos.x = -7.99f;
                                 transform.position = pos;
                             }
                         }

@@ -50,14 +50,12 @@ public class cameraa : MonoBehaviour
         giveup = false;
         if (Network.isClient)
         {
-            float y = 8.8f;
             Vector3 pos = transform.position;
-            pos.z = y;
+            pos.z = 8.8f;
             transform.position = pos;
             
-            int y2 = 180;
             Vector3 pos2 = transform.eulerAngles;
-            pos2.y = y2;
+            pos2.y = 180;
             transform.eulerAngles = pos2;
         }
         else

@@ -9,24 +9,21 @@ public class cloud : MonoBehaviour
 	public virtual  void  Start (){}
 
 	public virtual  void  Update (){
-		float a = ll.transform.position.x * 3 / 4;
 		Vector3 position = transform.position;
-		position.x = a;
+		position.x = ll.transform.position.x * 3 / 4;
 		transform.position = position;
 		
 		if(transform.position.x > 5.9915f)
 		 {
-			float c = 5.9925f;
 			position = transform.position;
-			position.x = c;
+			position.x = 5.9925f;
 			transform.position = position;		
 		}
 		
 		if(transform.position.x < -5.9915f)
 		{
-			float b = - 5.9925f;
 			position = transform.position;
-			position.x = b;
+			position.x = - 5.9925f;
 			transform.position = position;		
 		}
 	

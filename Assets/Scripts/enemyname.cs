@@ -13,17 +13,17 @@ public class enemyname : MonoBehaviour
 
 		if(! Network.isClient && ! Network.isServer)
 		{
-			((Text)GetComponent(typeof(Text))).text = ("offline");		
+			GetComponent<Text>().text = ("offline");		
 		}
 
-		else((Text)GetComponent(typeof(Text))).text = (PlayerPrefs.GetString("enemy"));
+		else GetComponent<Text>().text = (PlayerPrefs.GetString("enemy"));
 	}
 
 	public virtual  void  Update (){
 
 		if(PlayerPrefs.GetInt("enemyleft") == 1)
 		{
-		((Text)GetComponent(typeof(Text))).text = ("offline");	
+		GetComponent<Text>().text = ("offline");	
 		}
 	
 	}

@@ -371,13 +371,13 @@ public class frankie : MonoBehaviour
 		if ( transform.eulerAngles.y < 180 )
 		{
 			GetComponent<Rigidbody>().isKinematic = false;
-			transform.Translate( new Vector3( 0, 0, 1 ) * Time.deltaTime * -2 );
+			transform.Translate( Vector3.forward * Time.deltaTime * -2 );
 		}
 		
 		if ( transform.eulerAngles.y > 180 )
 		{
 			GetComponent<Rigidbody>().isKinematic = false;
-			transform.Translate( new Vector3( 0, 0, 1 ) * Time.deltaTime * -2 );
+			transform.Translate( Vector3.forward * Time.deltaTime * -2 );
 		}
 	}
 

@@ -8,13 +8,11 @@ public class ground : MonoBehaviour
 	public virtual  void  Start (){
 		if(Network.isClient)
 		{
-			int c = 0;
 			Vector3 angles = transform.eulerAngles;
-			angles.y = c;
+			angles.y = 0;
 			transform.eulerAngles = angles;
-			float a = 0.7f;
 			Vector3 position = transform.position;
-			position.z = a;
+			position.z = 0.7f;
 			transform.position = position;
 		}
 	

@@ -6,9 +6,8 @@ public class guihealth : MonoBehaviour
 {
 	public Transform target;
 	public virtual  void  Update (){
-		float a = Camera.main.WorldToViewportPoint(target.position).x;
 		Vector3 position = transform.position;
-		position.x = a;
+		position.x = Camera.main.WorldToViewportPoint(target.position).x;
 		transform.position = position;
 	}
 

@@ -9,9 +9,8 @@ public class höhleposition : MonoBehaviour
 	
 	if(GameObject.Find("Main Camera").transform.position.z == 8.8f)
 	{
-		float a = 2.4f;
 		Vector3 position = transform.position;
-		position.z = a;
+		position.z = 2.4f;
 		transform.position = position;
 	}
 	

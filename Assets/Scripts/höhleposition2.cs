@@ -10,9 +10,8 @@ public class höhleposition2 : MonoBehaviour
 
 	if(GameObject.Find("Main Camera").transform.position.z == 8.8f)
 	{
-		float a = -1.16f;
 		Vector3 position = transform.position;
-		position.z = a;
+		position.z = -1.16f;
 		transform.position = position;
 		
 	}

@@ -12,15 +12,15 @@ public class loading : MonoBehaviour
 
 	public virtual  IEnumerator Kawas (){ 
 
-	((Text)GetComponent(typeof(Text))).text = "searching.";
+	GetComponent<Text>().text = "searching.";
 	yield return new WaitForSeconds(0.3f);
-	((Text)GetComponent(typeof(Text))).text = "searching..";
+	GetComponent<Text>().text = "searching..";
 	yield return new WaitForSeconds(0.3f);
-	((Text)GetComponent(typeof(Text))).text = "searching...";
+	GetComponent<Text>().text = "searching...";
 	yield return new WaitForSeconds(0.3f);
-	((Text)GetComponent(typeof(Text))).text = "searching....";
+	GetComponent<Text>().text = "searching....";
 	yield return new WaitForSeconds(0.3f);
-	((Text)GetComponent(typeof(Text))).text = "searching.....";
+	GetComponent<Text>().text = "searching.....";
 	yield return new WaitForSeconds(0.3f);
 	
 	Kawass();

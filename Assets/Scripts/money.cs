@@ -9,7 +9,7 @@ public class money : MonoBehaviour
 	public virtual  void  Start (){}
 
 	public virtual  void  Update (){
-		((Text)GetComponent(typeof(Text))).text = (PlayerPrefs.GetInt("Money") + "");
+		GetComponent<Text>().text = (PlayerPrefs.GetInt("Money") + "");
 	}
 
 	public virtual  void  Main (){}

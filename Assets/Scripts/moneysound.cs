@@ -12,11 +12,11 @@ public class moneysound : MonoBehaviour
 		int speechsound = UnityEngine.Random.Range(1,3);
 		if (speechsound == 1)        
 		{
-			GetComponent(typeof(AudioSource)).GetComponent<AudioSource>().PlayOneShot(punch1);
+			GetComponent<AudioSource>().PlayOneShot(punch1);
 		}
 		else if (speechsound == 2)        
 		{
-			GetComponent(typeof(AudioSource)).GetComponent<AudioSource>().PlayOneShot(punch2);
+			GetComponent<AudioSource>().PlayOneShot(punch2);
 		}
 	
 	}

@@ -7,17 +7,14 @@ public class payaschild : MonoBehaviour
 
 	public virtual  void  Start (){
 		transform.parent = GameObject.Find("Canvas").transform;
-		 int xz = 1;
 		Vector3 scale = transform.localScale;
-     	scale.x = xz;
+     	scale.x = 1;
 		transform.localScale = scale;
-     	int a = 1;
 		scale = transform.localScale;
-     	scale.y = a;
+     	scale.y = 1;
 		transform.localScale = scale;
-     	int b = 1;
 		scale = transform.localScale;
-     	scale.z = b;
+     	scale.z = 1;
 		transform.localScale = scale;
 	}
 

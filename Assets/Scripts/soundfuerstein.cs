@@ -15,20 +15,20 @@ public class soundfuerstein : MonoBehaviour
 		int speechsound = UnityEngine.Random.Range(1,5);
 		if (speechsound == 1)
 		{
-			GetComponent(typeof(AudioSource)).GetComponent<AudioSource>().PlayOneShot(punch1);
+			GetComponent<AudioSource>().PlayOneShot(punch1);
 		}
 		else if (speechsound == 2)        
 		{
-			GetComponent(typeof(AudioSource)).GetComponent<AudioSource>().PlayOneShot(punch2);
+			GetComponent<AudioSource>().PlayOneShot(punch2);
 		}
 		else if (speechsound == 3)        
 		{
-			GetComponent(typeof(AudioSource)).GetComponent<AudioSource>().PlayOneShot(punch3);
+			GetComponent<AudioSource>().PlayOneShot(punch3);
 		}
 
 		else 
 		{	
-			GetComponent(typeof(AudioSource)).GetComponent<AudioSource>().PlayOneShot(punch4);
+			GetComponent<AudioSource>().PlayOneShot(punch4);
 		}
 
 		StartCoroutine(Delete());

@@ -13,7 +13,7 @@ public class stone1 : MonoBehaviour
 	
 		if(GetClosestObject("Animal").name == "Momo(Clone)")
 		{
-			throwdamage = ((momo)GetClosestObject("Animal").GetComponent(typeof(momo))).throwdamage;
+			throwdamage = GetClosestObject("Animal").GetComponent<momo>().throwdamage;
 		}
 		else
 		{
@@ -22,27 +22,23 @@ public class stone1 : MonoBehaviour
 		StartCoroutine(spawn());
 		if(transform.eulerAngles.x > 180)
 		{
-			int a = 5;
 			Vector3 velocity = GetComponent<Rigidbody>().velocity;
-			velocity.y = a;
+			velocity.y = 5;
 			GetComponent<Rigidbody>().velocity = velocity;
 			
-			float b = -1.7f;
 			velocity = GetComponent<Rigidbody>().velocity;
-			velocity.x = b;
+			velocity.x = -1.7f;
 			GetComponent<Rigidbody>().velocity = velocity;
 			
 		}
 		else
 		{
-			int xz = 5;
 			Vector3 velocity = GetComponent<Rigidbody>().velocity;
-			velocity.y = xz;
+			velocity.y = 5;
 			GetComponent<Rigidbody>().velocity = velocity;
 			
-			float x = 1.7f;
 			velocity = GetComponent<Rigidbody>().velocity;
-			velocity.x = x;
+			velocity.x = 1.7f;
 			GetComponent<Rigidbody>().velocity = velocity;
 		}
 	}
@@ -50,7 +46,7 @@ public class stone1 : MonoBehaviour
 	public virtual  void  Update (){
 		if (transform.position.x > 9.8f) {
 			if (transform.eulerAngles.x < 180) {
-				((basis)GetClosestObject ("Basis").GetComponent (typeof(basis))).damage (1);
+				GetClosestObject ("Basis").GetComponent<basis>().damage (1);
 				Instantiate (sound, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler (0, 0, 0));
 				Destroy (gameObject);
 				
@@ -80,7 +76,7 @@ public class stone1 : MonoBehaviour
 		} else {
 			if(! (transform.position.x >= -9.8f))            
 				if (transform.eulerAngles.x > 180) {
-					((basis)GetClosestObject ("Basis").GetComponent (typeof(basis))).damage (1);
+					GetClosestObject ("Basis").GetComponent<basis>().damage (1);
 					Instantiate (sound, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler (0, 0, 0));
 					Destroy (gameObject);
 					
@@ -115,25 +111,25 @@ public class stone1 : MonoBehaviour
 	public virtual  void  OnCollisionEnter ( Collision collision  ){
 		if(collision.gameObject.name == "Ram(Clone)")
 		{
-			((ram)collision.gameObject.GetComponent(typeof(ram))).damage(throwdamage);
+			collision.gameObject.GetComponent<ram>().damage(throwdamage);
 			Instantiate(sound, new Vector3 (transform.position.x,transform.position.y,transform.position.z),Quaternion.Euler(0,0,0));
 			Destroy(gameObject);
 		}
 		else if(collision.gameObject.name == "Frankie(Clone)")
 		{
-			((frankie)collision.gameObject.GetComponent(typeof(frankie))).damage(throwdamage);
+			collision.gameObject.GetComponent<frankie>().damage(throwdamage);
 			Instantiate(sound, new Vector3 (transform.position.x,transform.position.y,transform.position.z),Quaternion.Euler(0,0,0));
 			Destroy(gameObject);
 		}
 		else if(collision.gameObject.name == "Momo(Clone)")
 		{
-			((momo)collision.gameObject.GetComponent(typeof(momo))).damage(throwdamage);
+			collision.gameObject.GetComponent<momo>().damage(throwdamage);
 			Instantiate(sound, new Vector3 (transform.position.x,transform.position.y,transform.position.z),Quaternion.Euler(0,0,0));
 			Destroy(gameObject);
 		}
 		else if(collision.gameObject.name == "Sheep(Clone)")
 		{
-			((sheep)collision.gameObject.GetComponent(typeof(sheep))).damage(throwdamage);
+			collision.gameObject.GetComponent<sheep>().damage(throwdamage);
 			Instantiate(sound, new Vector3 (transform.position.x,transform.position.y,transform.position.z),Quaternion.Euler(0,0,0));
 			Destroy(gameObject);
 		}
@@ -161,7 +157,7 @@ public class stone1 : MonoBehaviour
 
 	public virtual  IEnumerator spawn (){
 		  yield return new WaitForSeconds(1);
-		  GetComponent(typeof(Collider)).GetComponent<Collider>().isTrigger = false;
+		  GetComponent<Collider>().isTrigger = false;
 		  
 	}
 

@@ -7,7 +7,7 @@ public class textsize : MonoBehaviour
 	public int grose;
 
 	public virtual  void  Update (){
-		GetComponent(typeof(GUIText)).GetComponent<GUIText>().fontSize = Mathf.RoundToInt(grose * Screen.height / 678f);
+		GetComponent<GUIText>().fontSize = Mathf.RoundToInt(grose * Screen.height / 678f);
 	}
 
 	public virtual  void  Main (){}
