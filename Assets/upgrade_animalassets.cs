@@ -9,7 +9,7 @@ public class upgradeanimal : MonoBehaviour
 
     void Start()
     {
-        StartCoroutine(method());
+        StartCoroutine(animate());
     }
     // Update is called once per frame
     void Update()
@@ -17,7 +17,7 @@ public class upgradeanimal : MonoBehaviour
 
     }
 
-   public IEnumerator method()
+   public IEnumerator animate()
     {
        
         while (true)
